@@ -1,0 +1,13 @@
+namespace SELNONO.APP.Domain
+{
+  /// <summary>
+  /// One field of a report message: the label or labels it can be shown under, its value, and an
+  /// optional marker that getSmsInfo checks.
+  /// </summary>
+  public  class SmsInfoQuery
+    {
+        public string _name { get; set; }
+        public string _value { get; set; }
+        public string _fieldname { get; set; }
+    }
+}

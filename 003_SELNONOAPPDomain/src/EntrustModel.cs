@@ -1,0 +1,19 @@
+using System;
+
+namespace SELNONO.APP.Domain
+{
+    public class EntrustModel
+    {
+        /// <summary>
+        /// SalePrice and HouseArea are strings, so they are not checked as numbers.
+        /// </summary>
+        public int AutoID { get; set; }
+        public String DealType { get; set; }
+        public String BuildName { get; set; }
+        public String SalePrice { get; set; }
+        public String HouseArea { get; set; }
+        public String HopeTime { get; set; }
+        public String EntrustPhone { get; set; }
+        public String EntrustName { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace SELNONO.APP.Domain
+{
+    public class MbInfo
+    {
+        /// <summary>
+        /// ShareCount reads as 0 when unset.
+        /// </summary>
+        public int MbID { get; set; }
+
+        public string MbName { get; set; }
+
+        public string PICName { get; set; }
+
+        public int ShareCount { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace SELNONO.APP.Domain
+{
+    public class SPJLModel
+    {
+        /// <summary>
+        /// WorkID and ApproveRecoID are ints and default to 0 when unset.
+        /// </summary>
+        public String SPR { get; set; }
+        public String SPJG { get; set; }
+        public String SPSJ { get; set; }
+        public String Info { get; set; }
+        public String TaskName { get; set; }
+        public String Creater { get; set; }
+        public String CreateTime { get; set; }
+        public int WorkID { get; set; }
+        public String urlLink { get; set; }
+        public int ApproveRecoID { get; set; }
+    }
+}

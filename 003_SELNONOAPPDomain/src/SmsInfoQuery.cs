@@ -1,5 +1,9 @@
 namespace SELNONO.APP.Domain
 {
+    /// <summary>
+    /// One field of a report message: the label or labels it can be shown under, its value, and an
+    /// optional marker that getSmsInfo checks.
+    /// </summary>
     public class SmsInfoQuery
     {
         /// <summary>

@@ -908,15 +908,15 @@ select top 80 CusTel1,CusTel2,CusTel3,CusName1,CusName2,CusName3,e.EmplName,e.Ph
         /// <returns></returns>
         public static string StringToUnicode(string s)
         {
-            // Each UTF-16 code unit becomes the prefix //u followed by four hex digits, high byte
-            // first. For example, A gives //u0041.
+            // Each UTF-16 code unit becomes the prefix \u followed by four hex digits, high byte
+            // first. For example, A gives \u0041.
             char[] charbuffers = s.ToCharArray();
             byte[] buffer;
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < charbuffers.Length; i++)
             {
                 buffer = System.Text.Encoding.Unicode.GetBytes(charbuffers[i].ToString());
-                sb.Append(String.Format("//u{0:X2}{1:X2}", buffer[1], buffer[0]));
+                sb.Append(String.Format("\\u{0:X2}{1:X2}", buffer[1], buffer[0]));
             }
             return sb.ToString();
         }

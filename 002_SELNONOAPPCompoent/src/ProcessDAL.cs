@@ -163,8 +163,8 @@ namespace SELNONO.APP.Compoent
                     {
                         // For contracts the deposit dw is added into both prices, e.g. Price
                         // 100000 and dw 5000 give 105000.
-                        input.Price = input.Price + input.dw;
-                        input.CustoPrice = input.CustoPrice + input.dw;
+                        input.Price = (Convert.ToDecimal(input.Price) + Convert.ToDecimal(input.dw)).ToString("G0");
+                        input.CustoPrice = (Convert.ToDecimal(input.CustoPrice) + Convert.ToDecimal(input.dw)).ToString("G0");
                     }
                 }
             }

@@ -37,7 +37,7 @@ namespace SELNONO.APP.Tests
         public void getCityDataBaseLink_formats_the_template_and_refuses_a_changed_catalog()
         {
             string s = tool.getCityDataBaseLink("city", new City { database = "remy", dataSource = "127.0.0.1,14330" });
-            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=remy;User ID=app;Password=app;Pooling=false", s);
+            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=remy;User ID=app;Password=app", s);
             Assert.Throws<ArgumentException>(() => tool.getCityDataBaseLink("city", new City { database = "remy;Initial Catalog=master", dataSource = "x" }));
         }
 

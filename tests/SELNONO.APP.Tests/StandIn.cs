@@ -1,6 +1,8 @@
 using SELNONO.APP.DBUtility;
 using SELNONO.APP.Domain;
 using System;
+using System.IO;
+using System.Web;
 using SqlServerStandIn;
 
 namespace SELNONO.APP.Tests
@@ -22,5 +24,15 @@ namespace SELNONO.APP.Tests
 
         /// <summary>The city parameter for a database, URL-encoded as the web API passes it to every DAL method.</summary>
         public static string City(string database) => tool.ParasEncrypt(new City { database = database });
+
+        /// <summary>
+        /// Sets HttpContext.Current as the web host does for each request, for the paths that log through
+        /// HttpContext.Current.Server.MapPath (WriteLog helpers). Without a worker request, MapPath gives "" and the log
+        /// line goes nowhere, as the code's own catch allows.
+        /// </summary>
+        public static void InRequest()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
+        }
     }
 }

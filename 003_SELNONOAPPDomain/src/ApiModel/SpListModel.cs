@@ -1,0 +1,58 @@
+namespace ApiModel
+{
+    /// <summary>
+    /// 待审批预约
+    /// </summary>
+    public class SpListModel
+    {
+        /// <summary>
+        /// 预约ID
+        /// </summary>
+        public string ID { get; set; }
+
+        /// <summary>
+        /// 流程工作ID
+        /// </summary>
+        public string workid { get; set; }
+
+        /// <summary>
+        /// 预约时间段
+        /// </summary>
+        public string BookTime { get; set; }
+
+        /// <summary>
+        /// 预约提交时间
+        /// </summary>
+        public string CreateTime { get; set; }
+
+        /// <summary>
+        /// 客户姓名
+        /// </summary>
+        public string CustomerName { get; set; }
+
+        /// <summary>
+        /// 交易类型
+        /// </summary>
+        public string DealType { get; set; }
+
+        /// <summary>
+        /// 预约类别
+        /// </summary>
+        public string Kind { get; set; }
+
+        /// <summary>
+        /// 预约人
+        /// </summary>
+        public string Creater { get; set; }
+
+        /// <summary>
+        /// 金额
+        /// </summary>
+        public string Acount { get; set; }
+
+        /// <summary>
+        /// 房源信息
+        /// </summary>
+        public string HouseInfo { get; set; }
+    }
+}

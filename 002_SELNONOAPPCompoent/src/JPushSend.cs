@@ -33,7 +33,7 @@ namespace SELNONO.APP.Compoent
                 if (!string.IsNullOrEmpty(imid))
                 {
                     //转换信放的层级
-                    string extra = tool.serializerModel(new { reportId, nowsetp });
+                    string extra = SELNONO.APP.DBUtility.tool.serializerModel(new { reportId, nowsetp });
                     // The values go into the query string as they are, with no URL encoding, so
                     // spaces, ampersands or non-ASCII text in content or extra change how the
                     // receiver parses them.

@@ -1,7 +1,6 @@
 using System;
 using ApiModel;
 using SELNONO.APP.Compoent;
-using SELNONO.APP.DBUtility;
 using SELNONO.APP.Domain;
 using SqlServerStandIn;
 
@@ -30,7 +29,7 @@ namespace Example
                 foreach (SysLoginModel c in SysLoginDAL.getCityList())
                     Console.WriteLine("  {0} {1} {2} {3} {4}", c.CityName, c.DBName, c.ApiDomain, c.LocalPath, c.VirtualPath);
 
-                string city = tool.ParasEncrypt(new City { database = "cdremy" });
+                string city = SELNONO.APP.DBUtility.tool.ParasEncrypt(new City { database = "cdremy" });
                 int sumPages;
                 var customers = CustomerDAL.getManagerCustomerList(7, "买", "有效", "", 0, 0, 0, 0, "", 0, 0, 0, 0, 10, 1, out sumPages, 1, "经理", 0, city);
                 Console.WriteLine("CustomerDAL.getManagerCustomerList(...): {0} pages", sumPages);

@@ -1,19 +1,33 @@
 using SELNONO.APP.DBUtility;
 using SELNONO.APP.Domain;
 using System;
+using System.Configuration;
 using System.IO;
 using System.Web;
+using MessageGateway;
 using SqlServerStandIn;
 
 namespace SELNONO.APP.Tests
 {
     /// <summary>
-    /// The stand-in for SQL Server (stubs/SqlServer), started once for the whole run on the ports of App.config:
-    /// 14330 for the city databases, 14331 for fzzs (the sjl database). Tests run one at a time (AssemblyInfo.cs).
+    /// The stand-ins for SQL Server (stubs/SqlServer) and for the message gateway (stubs/MessageGateway), each started
+    /// once for the whole run on the ports of App.config: defaultIP for the city databases, fzzs for the sjl database,
+    /// tool for the gateway. Tests run one at a time (AssemblyInfo.cs).
     /// </summary>
     static class StandIn
     {
-        static readonly Lazy<TdsServer> Server = new Lazy<TdsServer>(() => new TdsServer().Start(14330, 14331));
+        static int Port(string key) => int.Parse(ConfigurationManager.AppSettings[key].Split(',', ':')[1]);
+
+        static readonly Lazy<TdsServer> Server = new Lazy<TdsServer>(() => new TdsServer().Start(Port("defaultIP"), Port("fzzs")));
+
+        static readonly Lazy<GatewayStandIn> Gateway = new Lazy<GatewayStandIn>(() => new GatewayStandIn(Port("tool")));
+
+        /// <summary>The message gateway with an empty log.</summary>
+        public static GatewayStandIn ResetGateway()
+        {
+            Gateway.Value.Clear();
+            return Gateway.Value;
+        }
 
         /// <summary>The stand-in with no registered replies and an empty log: take it in a test class's field initializer.</summary>
         public static TdsServer Reset()

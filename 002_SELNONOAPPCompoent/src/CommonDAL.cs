@@ -696,7 +696,7 @@ namespace SELNONO.APP.Compoent
         public static Employee getToken(int tokenId, string city)
         {
             string strSql = "select Token from NativeToken where TokenID = @TokenID";
-            DataTable dataTable = MultiDBHelperSQL<int>.GetTable(strSql, HttpUtility.UrlEncode(city, Encoding.UTF8), new SqlParameter[] { new SqlParameter("@TokenID", tokenId) });
+            DataTable dataTable = MultiDBHelperSQL<int>.GetTable(strSql, city, new SqlParameter[] { new SqlParameter("@TokenID", tokenId) });
 
             Employee empty = new Employee();
             if (dataTable.Rows.Count > 0)

@@ -40,7 +40,7 @@ namespace SELNONO.APP.Compoent
                 rng.GetBytes(buffer);
             }
             // The range is max minus min, so the result lies from min up to max minus 1; for 4
-            // digits that is 1111 to 9998. A codeCount of 1 gives range 0 and a divide-by-zero.
+            // digits that is 1111 to 9998. A codeCount of 1 gives 1 to 8.
             uint range = (uint)(maxValue - minValue);
             return (minValue + (int)(BitConverter.ToUInt32(buffer, 0) % range)).ToString();
         }

@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using SELNONO.APP.Compoent;
+using SqlServerStandIn;
+using Xunit;
+
+namespace SELNONO.APP.Tests
+{
+    public class J20_MopanTests
+    {
+        readonly TdsServer db = StandIn.Reset();
+        readonly string city = StandIn.City("remy");
+
+        [Fact]
+        public void A_participant_records_an_answer_and_sees_the_count_and_accuracy()
+        {
+            db.On("JApi_MPproc_Mpjilu").Table(new[] { "Result" }, new object[] { "0" });
+            db.On("from JApi_MP_JiluB where").Table(new[] { "count" }, new object[] { 3 });
+            db.On("as ZQL").Table(new[] { "GDcount", "ZQcount", "ZQL" }, new object[] { 8, 7, "87.5%" });
+
+            Assert.Equal("0", MopanDAL.MPproc_Mpjilu("12", city, "5", "东湖花园", "三室", "2栋", "1单元", "301", "98", "85", "120", "110"));
+            Request q = db.Last("JApi_MPproc_Mpjilu");
+            Assert.Equal(new object[] { "5", "12", "东湖花园", "三室", "2栋", "1单元", "301", "98", "85", "120", "110" }, q.Params.Select(p => p.Value));
+            Assert.Equal("@MP_Faqi_Id", q.Params[0].Name);
+
+            Assert.Equal(3, MopanDAL.MP_Count("12", city, "5"));
+            Assert.Equal(("5", "12"), (db.Last()["@FaqiId"], db.Last()["@EmplId"]));
+            var zql = MopanDAL_2.Mp_zhengquelv("5", "12", city).Single();
+            Assert.Equal((8, 7, "87.5%"), (zql.GDcount, zql.ZQcount, zql.ZQL));
+        }
+
+        [Theory]
+        [InlineData("JApi_MPproc_Mpjilu", false)]
+        [InlineData("JApi_MPproc_Mpjilu", true)]
+        [InlineData("JApi_MPproc_Mpjilu_2", false)]
+        [InlineData("JApi_MPproc_Mpjilu_2", true)]
+        public void Recording_an_answer_returns_1_on_an_error_or_an_empty_reply(string proc, bool error)
+        {
+            if (error) db.On(proc).Error("超时");
+            Func<string> record = proc.EndsWith("_2")
+                ? (Func<string>)(() => MopanDAL_2.MPproc_Mpjilu2("12", city, "5", "东湖花园", "", "", "", "", "", "", "", ""))
+                : () => MopanDAL.MPproc_Mpjilu("12", city, "5", "东湖花园", "", "", "", "", "", "", "", "");
+
+            Assert.Equal("1", record());
+            Assert.Equal(proc, db.Last().Procedure);
+        }
+
+        [Theory]
+        [InlineData(2, true)]
+        [InlineData(0, false)]
+        public void MP_CloseMP_stamps_the_guide_time_only_when_a_round_was_closed(int rows, bool stamped)
+        {
+            db.On("update JApi_MP_Canyu").Rows(rows);
+            db.On("update JApi_MP_Tongji").Error("锁超时");
+
+            Assert.Equal(rows, MopanDAL.MP_CloseMP("12", city, "5"));
+
+            Assert.Equal("12", db.Last("update JApi_MP_Canyu")["@EmplId"]);
+            Assert.Equal(stamped ? "5" : null, db.Last("update JApi_MP_Tongji")?["@FaqiId"]);
+        }
+
+        [Theory]
+        [InlineData(1, true)]
+        [InlineData(0, false)]
+        public void MP_Ygtj_stamps_the_start_time_only_when_the_participant_row_matched(int rows, bool stamped)
+        {
+            db.On("update JApi_MP_Canyu").Rows(rows);
+            db.On("update JApi_MP_Yuangong").Error("锁超时");
+
+            Assert.Equal(rows, MopanDAL.MP_Ygtj("12", city, "5"));
+
+            Request start = db.Last("update JApi_MP_Canyu");
+            Assert.Equal(("12", "5"), (start["@EmplId"], start["@FaqiId"]));
+            Request stamp = db.Last("update JApi_MP_Yuangong");
+            Assert.Equal(stamped ? ("12", "5") : (null, null), (stamp?["@EmplId"], stamp?["@FaqiId"]));
+        }
+
+        [Fact]
+        public void The_address_and_unit_dropdowns_list_the_names_in_the_order_given()
+        {
+            db.On("from BuildingDz").Table(new[] { "CompName", "Sid" }, new object[] { "2栋A", 4 }, new object[] { "1栋", 7 });
+            db.On("select dyname from House").Table(new[] { "dyname" }, new object[] { "1单元" }, new object[] { "2单元" });
+
+            Assert.Equal(new[] { "2栋A", "1栋" }, MopanDAL.DDL_Lpdz(city, "东湖花园"));
+            Assert.Equal("东湖花园", db.Last()["@BuildName"]);
+            Assert.Equal(new[] { "1单元", "2单元" }, MopanDAL.DDL_Lpdy(city, "东湖花园", "2栋"));
+            Assert.Equal(("2栋", "东湖花园"), (db.Last()["@DzName"], db.Last()["@BuildName"]));
+        }
+
+        [Fact]
+        public void MP_Xianshi_returns_the_open_round_of_the_employee()
+        {
+            db.On("from JApi_MP_Canyu where EmplId").Table(new[] { "Mp_Xianshi" }, new object[] { 5 });
+
+            Assert.Equal("5", MopanDAL.MP_Xianshi(12, city));
+            Assert.Equal("select top (1) MP_Faqi_Id as Mp_Xianshi from JApi_MP_Canyu where EmplId = 12 and Kaishi = 0", db.Last().Text);
+        }
+    }
+}

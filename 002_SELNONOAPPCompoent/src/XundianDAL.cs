@@ -292,7 +292,7 @@ namespace SELNONO.APP.Compoent
                 SqlParameter[] procParameters = {
                                                new SqlParameter("@HouseID",houseid),
                                                new SqlParameter("@UserID",emplid),
-                                               new SqlParameter("@Sklx",4),
+                                               new SqlParameter("@Sklx",sklx),
                                                new SqlParameter("@PicmoreIN",picmorein),
                                                new SqlParameter("@FszType",sktype),
                                                new SqlParameter("@GetDateTime",System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),

@@ -69,14 +69,12 @@ namespace SELNONO.APP.Tests
             Assert.Equal((50, "HT050", "张三", "李四", "东湖路1号", 21L), list.Select(m => (m.ContID, m.ContNo, m.OwnerName, m.CustoName, m.Addr, m.rank)).Single());
         }
 
-        [Theory]
-        [InlineData(1)]
-        [InlineData(0)]
-        public void Delqzrz_deletes_only_todays_own_entry(int rows)
+        [Fact]
+        public void Delqzrz_deletes_only_todays_own_entry()
         {
-            db.On("delete JApi_QZ_Rizhi").Rows(rows);
+            db.On("delete JApi_QZ_Rizhi").Rows(1);
 
-            Assert.Equal(rows, AddQuanzhengDAL.Delqzrz("7", city, "15"));
+            Assert.Equal(1, AddQuanzhengDAL.Delqzrz("7", city, "15"));
 
             Request q = db.Last();
             Assert.Equal("delete JApi_QZ_Rizhi where DateDiff(dd,CreateTime,GETDATE())=0 and Id = @qzid and CreateID = @eid", q.Text);

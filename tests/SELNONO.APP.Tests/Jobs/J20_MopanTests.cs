@@ -29,6 +29,23 @@ namespace SELNONO.APP.Tests
             Assert.Equal((8, 7, "87.5%"), (zql.GDcount, zql.ZQcount, zql.ZQL));
         }
 
+        [Fact]
+        public void An_initiator_starts_a_round_and_lists_its_participants_and_answers()
+        {
+            db.On("from JApi_MP_Faqi as a,JApi_MP_Canyu as b").Table(new[] { "Time", "EmplId", "EmplName", "JiaGou", "MP_Faqi_Id" },
+                new object[] { "2024-03-01 09:00:00", 12, "王五", "一组", 5 });
+            db.On("from JApi_MP_JiluB as a").Table(new[] { "Time", "Id", "LoupanName", "Duicuo", "Zhengque" },
+                new object[] { "2024-03-01 09:10:00", 30, "东湖花园", 1, "超时" });
+
+            MopanDAL_2.MPproc_Faqi2("3", city, "12,13", "8", "10", "30");
+            Request q = db.Last("JApi_MPproc_Faqi_2");
+            Assert.Equal(("3", "12,13", "8", "10", "30"), (q["@EmplId"], q["@CyIds"], q["@Bmid"], q["@Mpcount"], q["@Mptime"]));
+            Assert.Equal(("2024-03-01 09:00:00", 12, "王五", "一组", 5), MopanDAL.MP_AllYG("3", city).Select(y => (y.Time, y.EmplId, y.EmplName, y.JiaGou, y.MP_Faqi_Id)).Single());
+            Assert.Equal("3", db.Last()["@EmplId"]);
+            Assert.Equal(("2024-03-01 09:10:00", 30, "东湖花园", 1, "超时"), MopanDAL.MPproc_ListA("3", city, "12").Select(j => (j.Time, j.Id, j.LoupanName, j.Duicuo, j.Zhengque)).Single());
+            Assert.Equal("12", db.Last()["@ygid"]);
+        }
+
         [Theory]
         [InlineData("JApi_MPproc_Mpjilu", false)]
         [InlineData("JApi_MPproc_Mpjilu", true)]

@@ -31,6 +31,23 @@ namespace SELNONO.APP.Tests
             Assert.Equal((3, 12, "王五", 40, "东湖店", "2024-03-01 09:00:00", "整洁", 0), (x.Id, x.Empid, x.Empname, x.Mdid, x.Mdname, x.Createtime, x.Bz, x.Isdel));
         }
 
+        [Fact]
+        public void A_patrol_is_opened_and_deleted_and_stores_are_found_by_name()
+        {
+            db.On("delete App_Xundian").Rows(1);
+            db.On("where DeptLevel = '门店'").Table(new[] { "Mdid", "Mdname" }, new object[] { 40, "东湖店" });
+            db.On("FROM Employee e").Table(new[] { "EmplID", "mdDeptID", "mdDeptName", "md" }, new object[] { 12, 40, "东湖店", "门店" });
+
+            Assert.Equal(0, XundianDAL.Detailxd("12", city, "3").Id);
+            Assert.Equal("3", db.Last()["@xdid"]);
+            Assert.Equal(1, XundianDAL.Delxd("12", city, "3"));
+            Assert.Equal("3", db.Last()["@xdid"]);
+            Assert.Equal((40, "东湖店"), XundianDAL.Selectmd("12", city, "东湖").Select(m => (m.Mdid, m.Mdname)).Single());
+            Assert.Equal("东湖", db.Last()["@mdname"]);
+            Assert.Equal((12, 40, "东湖店", "门店"), XundianDAL.empgsmd(12, city).Select(m => (m.EmplID, m.mdDeptID, m.mdDeptName, m.md)).Single());
+            Assert.Equal(12, db.Last()["@emplid"]);
+        }
+
         [Theory]
         [InlineData("0", null)]
         [InlineData("2024-03-01", "2024-03-05")]

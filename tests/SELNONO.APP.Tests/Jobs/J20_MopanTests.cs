@@ -44,6 +44,9 @@ namespace SELNONO.APP.Tests
             Assert.Equal("3", db.Last()["@EmplId"]);
             Assert.Equal(("2024-03-01 09:10:00", 30, "东湖花园", 1, "超时"), MopanDAL.MPproc_ListA("3", city, "12").Select(j => (j.Time, j.Id, j.LoupanName, j.Duicuo, j.Zhengque)).Single());
             Assert.Equal("12", db.Last()["@ygid"]);
+            db.On("JApi_MPproc_DelListB").Rows(1);
+            Assert.Equal(1, MopanDAL.MPproc_DelListB("12", city, "5", "30"));
+            Assert.Equal(new object[] { "@jiluid", "30", "@mpid", "5" }, db.Last().Params.SelectMany(p => new[] { p.Name, p.Value }));
         }
 
         [Theory]

@@ -34,10 +34,8 @@ namespace SELNONO.APP.Compoent
                 {
                     //转换信放的层级
                     string extra = SELNONO.APP.DBUtility.tool.serializerModel(new { reportId, nowsetp });
-                    // The values go into the query string as they are, with no URL encoding, so
-                    // spaces, ampersands or non-ASCII text in content or extra change how the
-                    // receiver parses them.
-                    result = HttpPost(string.Format("http://" + CommonTool.tool + "/rc/sendsysmsg?sendid={0}&receiveid={1}&sendmsg={2}&extra={3}", sendid, imid, content, extra));
+                    // content and extra are URL-encoded, so &, # or + in them reach the receiver intact.
+                    result = HttpPost(string.Format("http://" + CommonTool.tool + "/rc/sendsysmsg?sendid={0}&receiveid={1}&sendmsg={2}&extra={3}", sendid, imid, System.Uri.EscapeDataString(content), System.Uri.EscapeDataString(extra)));
                 }
             }
             return result;

@@ -202,6 +202,24 @@ namespace SELNONO.APP.Tests
             Assert.Equal(("东湖", "张三", "5", 31), (a.BuildName, a.CusName, a.EmplID, db.Last()["@AutoID"]));
         }
 
+        [Fact]
+        public void The_clerk_and_zone_lists_and_the_report_itself_map_their_rows()
+        {
+            var cols = new[] { "EmplID", "CusTel1", "CusName1", "EmplName", "Phone", "BuildName", "CreateTime", "ReportID", "ZCID", "AutoID" };
+            db.On("from Japi_NewHouseReport").Table(cols, new object[] { "5,6", "13812345678", "张三", "赵六", "137", "东湖", "2026-12-01 10:00:00", 31, 40, 31 });
+
+            JJRReportList mine = NewHouseDAL.getJJRReportList(40, city).Single();
+            Assert.Equal(40, db.Last()["@EmplID"]);
+            JJRReportList zone = NewHouseDAL.getJJRReportListByDeptId(3, city).Single();
+            Assert.Equal(3, db.Last()["@SearchDeptID"]);
+            NHReportModel report = XinfangBaobeiDAL.SelectReportInfo(31, city);
+            Assert.Equal(31, db.Last()["@autoid"]);
+
+            Assert.Equal((31, "5,6", "赵六", "137"), (mine.ReportID, mine.EmplID, mine.EmplName, mine.Phone));
+            Assert.Equal((31, "13812345678", "2026-12-01 10:00:00"), (zone.ReportID, zone.CusTel1, zone.CreateTime));
+            Assert.Equal(("张三", 40), (report.CusName1, report.ZCID));
+        }
+
         [Theory]
         [InlineData("", "CROSS APPLY")]
         [InlineData("签约", "from Japi_XfJbr")]

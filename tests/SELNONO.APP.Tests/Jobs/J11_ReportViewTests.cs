@@ -220,6 +220,19 @@ namespace SELNONO.APP.Tests
             Assert.Equal(("张三", 40), (report.CusName1, report.ZCID));
         }
 
+        [Fact]
+        public void Selectqy_maps_each_subscription_column_onto_its_property_and_leaves_Qyje_blank()
+        {
+            var props = typeof(NewHouseInfoModel_ZC).GetProperties().Where(p => p.Name != "Qyje").ToArray();
+            db.On("from Japi_NewHouseRGInfo").Table(props.Select(p => p.Name.ToUpper()).ToArray(),
+                props.Select(p => p.PropertyType == typeof(int) ? (object)p.Name.Length : p.Name).ToArray());
+
+            NewHouseInfoModel_ZC m = XinfangBaobeiDAL.Selectqy(city, 31).Single();
+
+            Assert.All(props, p => Assert.Equal(p.PropertyType == typeof(int) ? (object)p.Name.Length : p.Name, p.GetValue(m)));
+            Assert.Equal("", m.Qyje);
+        }
+
         [Theory]
         [InlineData("", "CROSS APPLY")]
         [InlineData("签约", "from Japi_XfJbr")]

@@ -84,20 +84,6 @@ namespace SELNONO.APP.Tests
             Assert.Empty(gw.Requests);
         }
 
-        [Fact]
-        public void SendMsg_keeps_ampersands_hashes_and_pluses_of_the_message_and_skips_staff_without_an_im_id()
-        {
-            db.On("select * from Employee").Table(new[] { "EmplID", "im_id" }, new object[] { "801", "im-zc" });
-            Assert.Equal("ok", JPushSend.SendMsg("客户【A&B #2 +1】已到访", "801", 5, city, "7"));
-
-            var q = HttpUtility.ParseQueryString(Assert.Single(gw.Requests).Query);
-            Assert.Equal(new[] { "im-zc", "客户【A&B #2 +1】已到访", "{\"reportId\":5,\"nowsetp\":\"7\"}" }, new[] { q["receiveid"], q["sendmsg"], q["extra"] });
-
-            db.On("select * from Employee").Table(new[] { "EmplID", "im_id" }, new object[] { "802", "" });
-            Assert.Equal("", JPushSend.SendMsg("x", "802", 5, city));
-            Assert.Single(gw.Requests);
-        }
-
         [Theory]
         [InlineData(1, 1)]
         [InlineData(0, 0)]

@@ -105,7 +105,7 @@ namespace ApiModel
         /// <summary>
         /// 贷款年限
         /// </summary>
-        public string Dknx { get; set; }
+        public int Dknx { get; set; }
 
         /// <summary>
         /// 是否垫资

@@ -528,7 +528,7 @@ namespace SELNONO.APP.Compoent
             if (multiDataTable.Tables.Count > 2)
             {
                 ydencourageList = ModelConvertHelper<EncourageListModel>.ConvertToModelList(multiDataTable.Tables[2]);
-                ndencourageList = ModelConvertHelper<EncourageListModel>.ConvertToModelList(multiDataTable.Tables[3]);
+                ndencourageList = ModelConvertHelper<EncourageListModel>.ConvertToModelList(multiDataTable.Tables.Count > 3 ? multiDataTable.Tables[3] : null);
             }
             IList<StatisticalListModel> list3 = productData(list);
             ndList = productData(list2);

@@ -127,6 +127,26 @@ namespace SELNONO.APP.Tests
         }
 
         [Fact]
+        public void GetCusPhone_reads_the_phone_and_the_callback_flag_from_the_outputs()
+        {
+            db.On("proc_getcusphone").Output("@phone", "13800000001").Output("@ishf", 1);
+            Assert.Equal("13800000001", HaoDunDAL.GetCusPhone(city, "501", "房源跟进", out int ishf));
+            Assert.Equal(1, ishf);
+            Assert.Equal(("501", "房源跟进"), (db.Last("proc_getcusphone")["@workid"], db.Last("proc_getcusphone")["@taskname"]));
+        }
+
+        [Theory]
+        [InlineData(false, 2)]
+        [InlineData(true, -1)]
+        public void checkxz_returns_the_procedure_code_or_minus_1_when_it_fails(bool fails, int code)
+        {
+            var reply = db.On("Usep_Ver_Customer_Repeat").Return(2);
+            if (fails) reply.Error("timeout");
+            Assert.Equal(code, HaoDunDAL.checkxz(300, city));
+            Assert.Equal(300, db.Last("Usep_Ver_Customer_Repeat")["@CustomerID"]);
+        }
+
+        [Fact]
         public void The_default_headers_carry_the_platform_user_id()
         {
             Assert.Equal("hd-test", HaoDunDAL.GetDefaultHeaders["userId"]);

@@ -57,6 +57,16 @@ namespace SELNONO.APP.Tests
             Assert.Equal(new[] { "s4", "s2", "s3", "s1" }, list.Select(l => l.Zdmc));
         }
 
+        [Theory]
+        [InlineData("", "Select DzID,Zdmc From DfdjA  Where CategoryName ='O''Neil杯' AND Djlb ='一级' and Zt =''")]
+        [InlineData("5", "Where A.CategoryName ='O''Neil杯' AND A.Djlb ='一级' AND A.CreaterID='5' and A.Zt =''")]
+        public void Get_Dfdj_Detail_lists_every_store_or_only_the_creators_draws(string empId, string sql)
+        {
+            db.On(sql).Table(new[] { "DzID", "Zdmc", "DjID" }, new object[] { 7, "东湖店", 3 });
+            var list = DfdjDAL.Get_Dfdj_Detail("O'Neil杯", "一级", empId, city);
+            Assert.Equal((7, "东湖店", 3), (list.Single().DzID, list[0].Zdmc, list[0].DjID));
+        }
+
         [Fact]
         public void Duplicate_store_check_escapes_its_filters_and_counts()
         {

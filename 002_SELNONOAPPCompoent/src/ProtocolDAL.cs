@@ -129,7 +129,7 @@ namespace SELNONO.APP.Compoent
                 }
                 else//查询本月积分
                 {
-                    
+                    sumPages = Convert.ToInt32(sqlPars[6].Value);
                     if (isLoad == 0)
                     {
                         // With more than three tables, the monthly total is the first row of table

@@ -35,15 +35,21 @@ namespace SELNONO.APP.Tests
         }
 
         [Theory]
-        [InlineData(0, 2, 0, null, 0, 0)]
-        [InlineData(1, 1, 0, "88", 0, 0)]
-        [InlineData(1, 3, 1, "88", 0, 0)]
-        [InlineData(1, 2, 1, null, 4, 1)]
-        public void getScores_takes_the_yearly_total_or_the_detail_list_by_search_type_and_isLoad(int flag, int searchType, int isLoad, string yearly, int pages, int details)
+        [InlineData(false, 0, 2, 0, null, 0, 0)]
+        [InlineData(false, 1, 1, 0, "88", 0, 0)]
+        [InlineData(false, 1, 3, 1, "88", 0, 0)]
+        [InlineData(false, 1, 2, 1, null, 4, 1)]
+        [InlineData(true, 0, 2, 0, null, 0, 0)]
+        [InlineData(true, 1, 1, 0, "88", 0, 0)]
+        [InlineData(true, 1, 3, 1, "88", 0, 0)]
+        [InlineData(true, 1, 2, 1, null, 4, 1)]
+        public void getScores_takes_the_yearly_total_or_the_detail_list_by_search_type_and_isLoad(bool withDataSet, int flag, int searchType, int isLoad, string yearly, int pages, int details)
         {
             Proc(flag).Table(new[] { "DistrSum", "ContNo" }, new object[] { "88", "HT9" });
+            int sumPages; SumDistrModel sum; IList<DistrDetailModel> list; DetailSumDistrModel month;
 
-            int r = ProtocolDAL.getScores(7, searchType, isLoad, 30, 10, 1, out int sumPages, out SumDistrModel sum, out IList<DistrDetailModel> list, out DetailSumDistrModel month, 8, city);
+            int r = withDataSet ? ProtocolDAL.getScores(7, searchType, isLoad, 30, 10, 1, out DataSet _, out sumPages, out sum, out list, out month, 8, city)
+                                : ProtocolDAL.getScores(7, searchType, isLoad, 30, 10, 1, out sumPages, out sum, out list, out month, 8, city);
 
             Assert.Equal((flag, yearly, pages, details), (r, sum.DistrSum, sumPages, list.Count));
             Assert.Null(month.DistrSum);

@@ -114,7 +114,7 @@ namespace SELNONO.APP.Tests
 
             Request q = db.Last("NewBuildListFind");
             Assert.Equal(new object[] { "", "东湖", "", "", "", "", 0, 2, 20, 5 }, q.Params.Select(p => p.Value));
-            Assert.Equal(2, list.Count);
+            Assert.Equal(new[] { 12, 13 }, list.Select(h => h.BuildID));
         }
     }
 }

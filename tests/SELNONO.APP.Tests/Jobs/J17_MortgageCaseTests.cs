@@ -92,8 +92,12 @@ namespace SELNONO.APP.Tests
         }
 
         [Fact]
-        public void SelectAjtxCount_returns_the_count_the_query_selects()
+        public void SelectAjtx_lists_the_reminded_cases_and_SelectAjtxCount_returns_the_count_the_query_selects()
         {
+            db.On("Proc_AJtxInfo").Table(new[] { "AjID", "Ajbh" }, new object[] { 9, "AJ-1" });
+            Assert.Equal((9, "AJ-1"), MopanDAL.SelectAjtx(31, city).Select(a => (a.AjID, a.Ajbh)).Single());
+            Assert.Equal(31, db.Last()["@emplID"]);
+
             db.On("declare @counts int").Table(new[] { "counts" }, new object[] { 4 });
             Assert.Equal(4, MopanDAL.SelectAjtxCount(31, "员工", city));
             Request q = db.Last();

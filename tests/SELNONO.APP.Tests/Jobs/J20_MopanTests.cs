@@ -37,7 +37,10 @@ namespace SELNONO.APP.Tests
             db.On("from JApi_MP_JiluB as a").Table(new[] { "Time", "Id", "LoupanName", "Duicuo", "Zhengque" },
                 new object[] { "2024-03-01 09:10:00", 30, "东湖花园", 1, "超时" });
 
-            MopanDAL_2.MPproc_Faqi2("3", city, "12,13", "8", "10", "30");
+            db.On("JApi_MPproc_Faqi").Table(new[] { "EmplId" }, new object[] { 12 });
+            db.On("JApi_MPproc_Faqi_2").Table(new[] { "EmplName" }, new object[] { "王五" });
+            Assert.Equal(new[] { 12 }, MopanDAL.MPproc_Faqi("3", city, "12", "8").Select(y => y.EmplId));
+            Assert.Equal(new[] { "王五" }, MopanDAL_2.MPproc_Faqi2("3", city, "12,13", "8", "10", "30").Select(y => y.EmplName));
             Request q = db.Last("JApi_MPproc_Faqi_2");
             Assert.Equal(("3", "12,13", "8", "10", "30"), (q["@EmplId"], q["@CyIds"], q["@Bmid"], q["@Mpcount"], q["@Mptime"]));
             Assert.Equal(("2024-03-01 09:00:00", 12, "王五", "一组", 5), MopanDAL.MP_AllYG("3", city).Select(y => (y.Time, y.EmplId, y.EmplName, y.JiaGou, y.MP_Faqi_Id)).Single());

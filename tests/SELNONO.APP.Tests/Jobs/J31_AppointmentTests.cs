@@ -46,7 +46,7 @@ namespace SELNONO.APP.Tests
         public void Yuyuexiangqing_and_YuyueAudit_send_the_appointment_keys()
         {
             db.On("Proc_FindSingleBook").Table(new[] { "id" }, new object[] { 11 }, new object[] { 12 });
-            Assert.Equal(2, YuyueEditDAL.Yuyuexiangqing("11", null, "售", city).Count);
+            Assert.Equal(new[] { 11, 12 }, YuyueEditDAL.Yuyuexiangqing("11", null, "售", city).Select(y => y.id));
             Assert.Equal(("exec Proc_FindSingleBook @yyid,@type,@ca", "11", "", "售"), (db.Last().Text, db.Last()["@yyid"], db.Last()["@type"], db.Last()["@ca"]));
             Assert.Equal(2, YuyueEditDAL.Yuyuexiangqing("11", "dz", "租", null, city).Count);
             Assert.Equal(("exec Proc_FindSingleBook @yyid,@type,@ca,@eid", "dz", ""), (db.Last().Text, db.Last()["@type"], db.Last()["@eid"]));

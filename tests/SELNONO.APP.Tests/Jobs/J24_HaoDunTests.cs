@@ -15,7 +15,7 @@ namespace SELNONO.APP.Tests
         static TalkResultInfo Result(string calltype, string dir, string state, string release) => new TalkResultInfo
         {
             callid = "c-1", calltype = calltype, releasedir = dir, state = state, calleeDisplay = "95000", callee = "13900000002",
-            starttime = "2026-12-01 10:00:00", releasetime = "2026-12-01 " + release, waitCalleeduration = "6", audioPath = "/rec/c-1.mp3"
+            starttime = "2026-12-01 10:00:00", releasetime = "2026-12-01 " + release, audioPath = "/rec/c-1.mp3"
         };
 
         [Fact]
@@ -31,6 +31,7 @@ namespace SELNONO.APP.Tests
             HaoDunDAL.UpdCallInfo(Result("1", "1", "3", "10:00:45"), city);
             Request upd = db.Last("where CallId = @callid");
             Assert.Equal(new object[] { "c-1", 45.0, "主叫", "拒接", "双呼", "/rec/c-1.mp3" }, new[] { "@callid", "@talktime", "@refused", "@result", "@calltype", "@audiopath" }.Select(p => upd[p]));
+            Assert.DoesNotContain(upd.Params, p => p.Default);
         }
 
         [Theory]
@@ -51,8 +52,8 @@ namespace SELNONO.APP.Tests
         [InlineData("10:00:00", 0.0, "拒接")]
         public void A_callback_finds_the_original_call_and_inserts_a_new_row(string release, double seconds, string result)
         {
-            db.On("where Calling_Display = @display").Table(new[] { "TaskID", "WorkID", "EmplID", "EmpName", "DeptID", "Calling_Display", "Called_Num", "CallTime" },
-                new object[] { "25", "88", 7, "张三", null, "95000", "13900000002", "2026-12-01 09:59:50" });
+            db.On("where Calling_Display = @display").Table(new[] { "TaskID", "WorkID", "EmplID", "EmpName", "DeptID", "Createtime", "Calling_Display", "Calling_Num", "Called_Num", "CallTime" },
+                new object[] { "25", "88", 7, "张三", null, "2026-12-01", "95000", "13800000001", "13900000002", "2026-12-01 09:59:50" });
 
             HaoDunDAL.UpdCallInfo(Result("2", "1", "3", release), city);
 
@@ -61,6 +62,7 @@ namespace SELNONO.APP.Tests
             Assert.Equal(("25", "88"), (old["@taskid"], old["@workid"]));
             Assert.Equal(new object[] { "25", "88", 7, "张三", "0", "2026-12-01 09:59:50", "c-1", seconds, "主叫", result, "回拨" },
                 new[] { "@TaskID", "@WorkID", "@EmplID", "@EmpName", "@DeptID", "@CallTime", "@CallId", "@Talk_Time", "@Who_Refused", "@Talk_Result", "@CallType" }.Select(p => ins[p]));
+            Assert.DoesNotContain(ins.Params, p => p.Default);
         }
 
         [Fact]

@@ -325,7 +325,7 @@ namespace SELNONO.APP.Compoent
 
         public static int addWendaList(string category, string title, string intro, string pubtime, string link, string kind, string city)
         {
-            string str = "declare @wendaId int \r\n                           if not exists(select 1 from Collect_Article where Title = @Title)\r\n                           begin\r\n                               insert into Collect_WendaList(Category,Title,Intro,PubTime,CollectTime,Link) values(@Category,@Title,@Intro,@PubTime,CONVERT(varchar(20),getdate(),120),@Link)\r\n                               set @wendaId = SCOPE_IDENTITY()\r\n                           end\r\n                           else\r\n                           begin\r\n                                set @wendaId = 0\r\n                           end\r\n                           update Collect_Link set IsUsed = 1 where Kind = @Kind and Link = @Link\r\n                           select @wendaId as wendaId";
+            string str = "declare @wendaId int \r\n                           if not exists(select 1 from Collect_WendaList where Title = @Title)\r\n                           begin\r\n                               insert into Collect_WendaList(Category,Title,Intro,PubTime,CollectTime,Link) values(@Category,@Title,@Intro,@PubTime,CONVERT(varchar(20),getdate(),120),@Link)\r\n                               set @wendaId = SCOPE_IDENTITY()\r\n                           end\r\n                           else\r\n                           begin\r\n                                set @wendaId = 0\r\n                           end\r\n                           update Collect_Link set IsUsed = 1 where Kind = @Kind and Link = @Link\r\n                           select @wendaId as wendaId";
             return Convert.ToInt32(MultiDBHelperSQL<int>.GetTable(str, city, new SqlParameter[] { new SqlParameter("@Category", category), new SqlParameter("@Title", title), new SqlParameter("@Intro", intro), new SqlParameter("@PubTime", pubtime), new SqlParameter("@Link", link), new SqlParameter("@Kind", kind) }).Rows[0][0]);
         }
 
@@ -870,7 +870,8 @@ namespace SELNONO.APP.Compoent
 
         public static string Is_aori(string eid, string data)
         {
-            return MultiDBHelperSQL<DataTable>.GetTable("select PhoneID from AppBinding_New where EmplAcco = (select EmplAcco from Employee where EmplID = @EmplID) ", data, new SqlParameter[] { new SqlParameter("@EmplID", eid) }).Rows[0]["PhoneID"].ToString();
+            DataTable table = MultiDBHelperSQL<DataTable>.GetTable("select PhoneID from AppBinding_New where EmplAcco = (select EmplAcco from Employee where EmplID = @EmplID) ", data, new SqlParameter[] { new SqlParameter("@EmplID", eid) });
+            return table.Rows.Count > 0 ? table.Rows[0]["PhoneID"].ToString() : "";
         }
 
         public static IList<EmployeePwd> GetForGetPwdSel(string emplacco, string city)

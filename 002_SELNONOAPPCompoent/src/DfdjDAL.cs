@@ -425,7 +425,7 @@ namespace SELNONO.APP.Compoent
         public static int Get_Md_DeptID(int DzID, string CategoryName, string city)
         {
             // Looks up the parent of the department that the employee belongs to.
-            string sql = string.Format("Select ParentID from [dbo].[Department] with (nolock) where  DeptID = (SELECT DeptID  FROM [REMY].[dbo].[Employee] with (nolock) where EmplID ={0})", DzID);
+            string sql = string.Format("Select ParentID from [dbo].[Department] with (nolock) where  DeptID = (SELECT DeptID  FROM [dbo].[Employee] with (nolock) where EmplID ={0})", DzID);
 
             return int.Parse(MultiDBHelperSQL<int>.ExecuteScalar(sql, city).ToString());
         }
@@ -467,7 +467,7 @@ namespace SELNONO.APP.Compoent
 
             // Rows with a set Ldrq are recomputed for the window from the first of the month up to
             // Ldrq.
-            var dl = MultiDBHelperSQL<Dfdjcq_Modle>.ExcuteQuery("Select C.*,d.EmplName DzName,Ldrq,Rdrq from  (  Select   PdID,  Djmc,  Zdmc,  Djid,  DjName,Ldrq,Rdrq, Yj,[DzID]  from [dbo].[DfdjA] A inner Join [dbo].[DfdjB] B on a.DfdjID =b.DfdjID   where CategoryName = '" + EscapeSql(CategoryName) + "' and  a.Djlb ='" + EscapeSql(Djlb) + "' and Ldrq <>'' ) c left join [dbo].[Employee] d With (nolock) on c.DzID = d.EmplID ", city);
+            var dl = MultiDBHelperSQL<Dfdjcq_Modle>.ExcuteQuery("Select C.*,d.EmplName DzName,Ldrq,Rdrq from  (  Select   PdID,  a.DfdjID, DfdjBID,  Djmc,  Zdmc,  Djid,  DjName,Ldrq,Rdrq, Yj,[DzID]  from [dbo].[DfdjA] A inner Join [dbo].[DfdjB] B on a.DfdjID =b.DfdjID   where CategoryName = '" + EscapeSql(CategoryName) + "' and  a.Djlb ='" + EscapeSql(Djlb) + "' and Ldrq <>'' ) c left join [dbo].[Employee] d With (nolock) on c.DzID = d.EmplID ", city);
 
 
             foreach (Dfdjcq_Modle m in dl)
@@ -503,7 +503,7 @@ namespace SELNONO.APP.Compoent
 
             // Rows with a set Rdrq are recomputed for the window from the day after Rdrq through
             // today.
-            var dl2 = MultiDBHelperSQL<Dfdjcq_Modle>.ExcuteQuery("Select C.*,d.EmplName DzName,Ldrq,Rdrq from  (  Select   PdID,  Djmc,  Zdmc,  Djid,  DjName,Ldrq,Rdrq, Yj,[DzID]  from [dbo].[DfdjA] A inner Join [dbo].[DfdjB] B on a.DfdjID =b.DfdjID   where CategoryName = '" + EscapeSql(CategoryName) + "' and  a.Djlb ='" + EscapeSql(Djlb) + "' and Rdrq <>'' ) c left join [dbo].[Employee] d With (nolock) on c.DzID = d.EmplID ", city);
+            var dl2 = MultiDBHelperSQL<Dfdjcq_Modle>.ExcuteQuery("Select C.*,d.EmplName DzName,Ldrq,Rdrq from  (  Select   PdID,  a.DfdjID, DfdjBID,  Djmc,  Zdmc,  Djid,  DjName,Ldrq,Rdrq, Yj,[DzID]  from [dbo].[DfdjA] A inner Join [dbo].[DfdjB] B on a.DfdjID =b.DfdjID   where CategoryName = '" + EscapeSql(CategoryName) + "' and  a.Djlb ='" + EscapeSql(Djlb) + "' and Rdrq <>'' ) c left join [dbo].[Employee] d With (nolock) on c.DzID = d.EmplID ", city);
 
             foreach (Dfdjcq_Modle m in dl2)
             {

@@ -88,7 +88,7 @@ end";
 set @FocusID = 0
 select top 1 @FocusID = FocusID from JApi_FocusRecever where DeptID = @DeptID order by AutoID desc
 select 2 as SKInfo,h.BuildName,dyname,fhname,DistrictName,fang,ting,BuiltArea,Housezx,Saletotal as Price,h.HouseID,HouseNo from House as h, 
-(select HouseID,case when exists(select 1 from DeptBuild b, EmplDept d where b.DeptID = d.Deptid and d.EmplID = @EmplID and b.BuildID = BuildID) then 1 else 0 end as LookPower from JApi_FocusSum where FocusID = @FocusID) a 
+(select HouseID,case when exists(select 1 from DeptBuild b, EmplDept d where b.DeptID = d.Deptid and d.EmplID = @EmplID and b.BuildID = JApi_FocusSum.BuildID) then 1 else 0 end as LookPower from JApi_FocusSum where FocusID = @FocusID) a 
 where a.LookPower = 1 and h.HouseID = a.HouseID";
 
             SqlParameter[] list = { 
@@ -160,7 +160,7 @@ where a.LookPower = 1 and h.HouseID = a.HouseID";
         public static IList<HouseListModel> getJLHouseList(int emplId, string city, int focusID)
         {
             string s = @"select 2 as SKInfo,h.BuildName,dyname,fhname,DistrictName,fang,ting,BuiltArea,Housezx,Saletotal as Price,h.HouseID,HouseNo from House as h, 
-(select HouseID,case when exists(select 1 from DeptBuild b, EmplDept d where b.DeptID = d.Deptid and d.EmplID = @EmplID and b.BuildID = BuildID) then 1 else 0 end as LookPower from JApi_FocusSum where FocusID = @FocusID) a 
+(select HouseID,case when exists(select 1 from DeptBuild b, EmplDept d where b.DeptID = d.Deptid and d.EmplID = @EmplID and b.BuildID = JApi_FocusSum.BuildID) then 1 else 0 end as LookPower from JApi_FocusSum where FocusID = @FocusID) a 
 where a.LookPower = 1 and h.HouseID = a.HouseID";
 
             SqlParameter[] list = { 
@@ -289,7 +289,7 @@ select @focusId";
                 }
                 catch (Exception)
                 {
-                    s = "delete from JApi_Focus where AutoID = @AutoID";
+                    s = "delete from JApi_FocusSum where FocusID = @AutoID delete from JApi_FocusRecever where FocusID = @AutoID delete from JApi_Focus where AutoID = @AutoID";
                     list = new SqlParameter[] { 
                         new SqlParameter("@AutoID",focusID)
                     };

@@ -21,10 +21,10 @@ namespace SELNONO.APP.Compoent
         {
             string phone = "";
 
-            // RAND() times the free count gives a random offset, and the first free row with a
-            // larger AutoID is taken. If AutoIDs have gaps or the offset lands past the highest
-            // free AutoID, no row matches and an empty string is returned.
-            string sql = @" SELECT TOP 1  [t1].* FROM PhoneInfo  t1 JOIN (SELECT RAND()*(select count(*) from PhoneInfo where IsUse = 1) AS nid) t2 ON [t1].AutoID>[t2].[nid] where IsUse = 1 ";
+            // RAND() times the free count gives a random offset, and one of the free rows with a
+            // larger AutoID is taken at random. If AutoIDs have gaps or the offset lands past the
+            // highest free AutoID, no row matches and an empty string is returned.
+            string sql = @" SELECT TOP 1  [t1].* FROM PhoneInfo  t1 JOIN (SELECT RAND()*(select count(*) from PhoneInfo where IsUse = 1) AS nid) t2 ON [t1].AutoID>[t2].[nid] where IsUse = 1 ORDER BY NEWID() ";
 
             DataTable dt = MultiDBHelperSQL<DataTable>.GetTable(sql, city, new SqlParameter[0]);
 
@@ -320,7 +320,7 @@ namespace SELNONO.APP.Compoent
                 {
                     calltype = "回拨";
 
-                    string getdetsql = "  select * from Talk_History with(nolock) where Calling_Display = @display and Called_Num = @callee ";
+                    string getdetsql = "  select * from Talk_History with(nolock) where Calling_Display = @display and Called_Num = @callee order by CallTime desc ";
 
                     SqlParameter[] gsp = new SqlParameter[] {
                         new SqlParameter("@display",info.calleeDisplay),
@@ -333,7 +333,7 @@ namespace SELNONO.APP.Compoent
                     Talk_Detail det = new Talk_Detail();
                     if (list != null && list.Count > 0)
                     {
-                        // Several rows may match, and the first one returned is used.
+                        // Several rows may match; the latest call comes first and is used.
                         det = list[0];
                         string updsql = @" update Talk_History set IsNew = 0 where TaskID = @taskid and WorkID = @workid ";
 

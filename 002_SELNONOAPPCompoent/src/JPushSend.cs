@@ -89,16 +89,18 @@ namespace SELNONO.APP.Compoent
         /// <returns></returns>
         private static string HttpPost(string url)
         {
-            var httpClient = new HttpClient();
             // Blocks on .Result, so the calling thread waits for the whole request; a non-success
             // status gives an empty string, but a network failure throws to the caller.
-            var responseMessage = httpClient.GetAsync(url).Result;
-            if (!responseMessage.IsSuccessStatusCode)
+            using (var httpClient = new HttpClient())
+            using (var responseMessage = httpClient.GetAsync(url).Result)
             {
-                return "";
-            }
+                if (!responseMessage.IsSuccessStatusCode)
+                {
+                    return "";
+                }
 
-            return responseMessage.Content.ReadAsStringAsync().Result;
+                return responseMessage.Content.ReadAsStringAsync().Result;
+            }
         }
         /// <summary>
         /// Read here but not used by any member shown.

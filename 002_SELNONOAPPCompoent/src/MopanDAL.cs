@@ -142,11 +142,10 @@ namespace SELNONO.APP.Compoent
             SqlParameter[] parameters = new SqlParameter[]{
                 new SqlParameter("@ygid",ygid)
             };
-            // The round is whichever Canyu row top(1) returns with no order by, so which round is
-            // shown is not fixed when the employee took part in several. Zhengque codes 1 to 5
+            // The round is the latest one the employee took part in. Zhengque codes 1 to 5
             // become text labels; Duicuo = 1 with Zhengque = 0 reads as a timeout, and any other
             // value is returned unchanged.
-            return MultiDBHelperSQL<MPproc_ListModel>.ExcuteQuery(" select  isnull(a.FqTime,'') as Time,a.Id,a.LoupanName,a.Huxing,a.Dongzuo,a.Danyuan,a.Fanghao,a.Jianmian,a.Taonei,a.Baojia,a.Duicuo, a.Dijia,case when a.Zhengque = 1 then '地址错了' when a.Zhengque = 2 then '建面错了'  when a.Zhengque = 3 then '套内错了' when a.Zhengque = 4 then '建面和套内都错了' when a.Zhengque = 5 then '价格错了' when  a.Duicuo = 1 and a.Zhengque = 0  then '超时' else a.Zhengque end Zhengque,a.TaoneiD,a.JianmianD from JApi_MP_JiluB as a where EmplId = @ygid and mp_faqi_id = (select top(1) MP_Faqi_Id from JApi_MP_Canyu where EmplId = @ygid)", ct, parameters);
+            return MultiDBHelperSQL<MPproc_ListModel>.ExcuteQuery(" select  isnull(a.FqTime,'') as Time,a.Id,a.LoupanName,a.Huxing,a.Dongzuo,a.Danyuan,a.Fanghao,a.Jianmian,a.Taonei,a.Baojia,a.Duicuo, a.Dijia,case when a.Zhengque = 1 then '地址错了' when a.Zhengque = 2 then '建面错了'  when a.Zhengque = 3 then '套内错了' when a.Zhengque = 4 then '建面和套内都错了' when a.Zhengque = 5 then '价格错了' when  a.Duicuo = 1 and a.Zhengque = 0  then '超时' else a.Zhengque end Zhengque,a.TaoneiD,a.JianmianD from JApi_MP_JiluB as a where EmplId = @ygid and mp_faqi_id = (select top(1) MP_Faqi_Id from JApi_MP_Canyu where EmplId = @ygid order by MP_Faqi_Id desc)", ct, parameters);
         }
         /// <summary>
         /// App_结束摸盘
@@ -157,12 +156,12 @@ namespace SELNONO.APP.Compoent
         /// <returns></returns>
         public static int MP_CloseMP(string eid, string ct, string mpid)
         {
-            // Both updates run in one batch and act on every round this initiator started, not
-            // only mpid; the result counts rows from both statements.
-            string sql = "update JApi_MP_Canyu set Kaishi = 1 where MP_Faqi_Id in (select Id from JApi_MP_Faqi where FaqiRenid = @EmplId)";
-            sql += " update JApi_MP_Faqi set EndTime = convert(varchar(20),getdate(),120) where FaqiRenid = @EmplId";
+            // Both updates run in one batch and act only on round mpid of this initiator; the
+            // result counts rows from both statements.
+            string sql = "update JApi_MP_Canyu set Kaishi = 1 where MP_Faqi_Id in (select Id from JApi_MP_Faqi where FaqiRenid = @EmplId and Id = @FaqiId)";
+            sql += " update JApi_MP_Faqi set EndTime = convert(varchar(20),getdate(),120) where FaqiRenid = @EmplId and Id = @FaqiId";
             SqlParameter parameter = new SqlParameter("@EmplId", eid);
-            int result = MultiDBHelperSQL<int>.ExcuteSql(sql, ct, new SqlParameter[] { parameter });
+            int result = MultiDBHelperSQL<int>.ExcuteSql(sql, ct, new SqlParameter[] { parameter, new SqlParameter("@FaqiId", mpid) });
             //记录导购出示时间
             if (result > 0)
             {
@@ -230,11 +229,11 @@ namespace SELNONO.APP.Compoent
         public static string MP_Xianshi(int eid, string ct)
         {
             // eid is an int, so concatenating it cannot change the SQL. When no round is open,
-            // Rows[0] throws because the table has no rows.
+            // the answer is "0".
             string sql = "select top (1) MP_Faqi_Id as Mp_Xianshi from JApi_MP_Canyu where EmplId = " + eid + " and Kaishi = 0";
             DataTable dt = MultiDBHelperSQL<DataTable>.GetTable(sql, ct, null);
 
-            return dt.Rows[0]["Mp_Xianshi"].ToString();
+            return dt.Rows.Count > 0 ? dt.Rows[0]["Mp_Xianshi"].ToString() : "0";
         }
 
         /// <summary>

@@ -30,9 +30,9 @@ namespace SELNONO.APP.Compoent
             };
             // Accuracy is correct entries divided by the rule's MP_Count, times 100, rounded to 2
             // places, with "%" added; for example 7 of 8 gives "87.5%". GDcount falls back to 0
-            // but the divisor does not, so with no rule row ZQL becomes just "%", because CONCAT
-            // treats NULL as empty.
-            return MultiDBHelperSQL<MP_ZQL>.ExcuteQuery("select ISNULL((select top(1) MP_Count from JApi_MP_Rule where MP_Faqi_Id = @mpid),0) as GDcount,(select top(1) Zhengque from JApi_MP_Yuangong where EmpId = @eid and FaqiId = @mpid) as ZQcount,CONCAT(ROUND(CAST((select top(1) Zhengque from JApi_MP_Yuangong where EmpId = @eid and FaqiId = @mpid) AS float)/CAST((select top(1) MP_Count from JApi_MP_Rule where MP_Faqi_Id = @mpid) AS float)*100,2),'%') as ZQL", ct, parameters);
+            // but the divisor becomes NULL, so with no rule row or a count of 0 ZQL becomes just
+            // "%", because CONCAT treats NULL as empty.
+            return MultiDBHelperSQL<MP_ZQL>.ExcuteQuery("select ISNULL((select top(1) MP_Count from JApi_MP_Rule where MP_Faqi_Id = @mpid),0) as GDcount,(select top(1) Zhengque from JApi_MP_Yuangong where EmpId = @eid and FaqiId = @mpid) as ZQcount,CONCAT(ROUND(CAST((select top(1) Zhengque from JApi_MP_Yuangong where EmpId = @eid and FaqiId = @mpid) AS float)/NULLIF(CAST((select top(1) MP_Count from JApi_MP_Rule where MP_Faqi_Id = @mpid) AS float),0)*100,2),'%') as ZQL", ct, parameters);
         }
 
         /// <summary>

@@ -31,9 +31,8 @@ namespace SELNONO.APP.Compoent
              SqlParameter[] para = new SqlParameter[]{
 			new SqlParameter("@id",id)};
 
-             // Indexing [0] assumes a matching row exists; an unknown id makes this throw rather
-             // than return null.
-             return MultiDBHelperSQL<APPBuildInfo>.ExcuteQuery(sql, city, para)[0];
+             // An unknown id gives null.
+             return MultiDBHelperSQL<APPBuildInfo>.ExcuteQuery(sql, city, para).FirstOrDefault();
         }
     }
 }

@@ -427,9 +427,8 @@ namespace SELNONO.APP.Compoent
             }
             catch (Exception)
             {
-                // Any failure, including connection errors, is reported as an empty string, so
-                // callers cannot tell failure from an empty message.
-                return "";
+                // Any failure, including connection errors, is reported as "请重试".
+                return "请重试";
 
             }
         }
@@ -451,8 +450,8 @@ namespace SELNONO.APP.Compoent
                  new SqlParameter("@bbsy",bbsy),
                  new SqlParameter("@CreaterID",CreaterID),
                  new SqlParameter("@Creater",EmplName),
-                 new SqlParameter("@CreateTime",""),
-                 new SqlParameter("@szMode","N"),
+                 new SqlParameter("@CreateTime",CreateTime),
+                 new SqlParameter("@szMode",szMode),
                  new SqlParameter("@LcidStr",LcidStr),
                  new SqlParameter("@LcmcStr",LcmcStr),
                  new SqlParameter("@YgidStr",YgidStr),

@@ -133,11 +133,13 @@ namespace SELNONO.APP.Compoent
                     if (isLoad == 0)
                     {
                         // With more than three tables, the monthly total is the first row of table
-                        // 2 and the detail list is table 3; this row read is not guarded by a
-                        // row-count check.
+                        // 2, when it has one, and the detail list is table 3.
                         if (ds.Tables.Count > 3)//查询本月积分并且查询渠道积分
                         {
-                            model = ModelConvertHelper<DetailSumDistrModel>.ConvertToModel(ds.Tables[2].Rows[0]);
+                            if (ds.Tables[2].Rows.Count > 0)
+                            {
+                                model = ModelConvertHelper<DetailSumDistrModel>.ConvertToModel(ds.Tables[2].Rows[0]);
+                            }
                             distrList = ModelConvertHelper<DistrDetailModel>.ConvertToModelList(ds.Tables[3]);
 
                         }

@@ -161,8 +161,9 @@ namespace SELNONO.APP.Compoent
                 // made through rotation never carry those values.
                 string reportsql = "insert into Japi_NewHouseReport (CompanyName,BuildID,BuildName,CusName1,CusTel1,CusName2,CusTel2,CusName3,CusTel3,EmplID,DeptID,Step,NowStep,ZCID,ZCDeptID,CreateTime,EmplName,DeptName) values (@company,@buildid,@buildname,@cusname1,@custel1,@cusname2,@custel2,@cusname3,@custel3,@eid,@deptid,1,'待确认',@zcid,@zcdeptid,@createtime,@ename,@dname);select SCOPE_IDENTITY() as count";
                 string pushsql = "insert into Japi_NewHousePushList (ReportID,PushInfo,Step,NowStep,ToEmplID,ToDeptID,Data,CreateTime) values (@reportid,@pushinfo,0,'报备',@zcid,@zcdeptid,'',@createtime)";
-                // Without a usable pointer, the first consultant is taken and a new pointer row is
-                // inserted for the building.
+                // Without a usable pointer, the first consultant is taken. The pointer row is
+                // inserted for the building, or moved to him when it holds a consultant no longer
+                // in the list.
                 if (i == -1)
                 {
                     //默认第一个置业顾问
@@ -174,9 +175,9 @@ namespace SELNONO.APP.Compoent
                         zcdeptid = dn.Rows[0]["DeptID"].ToString();
                         zcphone = dn.Rows[0]["Phone"].ToString();
                         SqlParameter[] insertzcparams = { CreateParam("@buildid", buildid), CreateParam("@zcid", zcid) };
-                        // The report is written only after the pointer insert succeeds. A failed
-                        // pointer insert returns 0 and no report exists.
-                        if (MultiDBHelperSQL<DataTable>.ExcuteSql("insert into Japi_BuildZC (BuildId,ZCId) values (@buildid,@zcid)", ct, insertzcparams) > 0)
+                        // The report is written only after the pointer write succeeds. A failed
+                        // pointer write returns 0 and no report exists.
+                        if (MultiDBHelperSQL<DataTable>.ExcuteSql(dm.Rows.Count == 0 ? "insert into Japi_BuildZC (BuildId,ZCId) values (@buildid,@zcid)" : "update Japi_BuildZC set ZCId = @zcid where BuildId = @buildid", ct, insertzcparams) > 0)
                         {
                             SqlParameter[] reportparams = { CreateParam("@company", company),
                                            CreateParam("@buildid", buildid),
@@ -1229,10 +1230,12 @@ namespace SELNONO.APP.Compoent
         /// <returns>1 成功</returns>
         public static int NewBaobeiqueren(string bbids,string eid,string ct)
         {
-            // Ids are processed independently. A failure on one does not stop the others.
+            // Ids are processed independently. A failure on one does not stop the others, but
+            // the result is 0.
             string[] arr = bbids.Split(',');
             string sqlstr = "";
             int i = 0;
+            int result = 1;
             string sms = "";
             DataTable dt  = null;
             foreach(string bbid in arr)
@@ -1242,13 +1245,14 @@ namespace SELNONO.APP.Compoent
                 try
                 {
                     SqlParameter[] updateparams = { CreateParam("@bbid", bbid) };
-                    // An update exception is swallowed and counted as no change, so no push is
-                    // sent for that id.
+                    // An update exception counts as no change, so no push is sent for that id, and
+                    // the result becomes 0.
                     i = MultiDBHelperSQL<int>.ExcuteSql(sqlstr, ct, updateparams);
                 }
                 catch (Exception ex)
                 {
                     i = 0;
+                    result = 0;
                 }
                 if (i > 0)
                 {
@@ -1278,8 +1282,7 @@ namespace SELNONO.APP.Compoent
                     i = MultiDBHelperSQL<int>.ExcuteSql("insert into Japi_NewHousePushList (ReportID,PushInfo,Step,NowStep,ToEmplID,ToDeptID,Data,CreateTime) values (@reportid,@pushinfo,1,'待确认',@toemplid,@todeptid,'',@createtime)", ct, pushparams);
                 }
             }
-            // This always returns 1, whatever each id's result was.
-            return 1;
+            return result;
         }
         /// <summary>
         /// 报备查询接口

@@ -447,7 +447,7 @@ namespace SELNONO.APP.Compoent
         {
             try
             {
-                string sql = @" SELECT Calling_Display,p.Phone,EmpName,t.DeptName FROM dbo.PhoneInfo WITH(NOLOCK) WHERE IsUse=0  AND Calling_Display =@Calling_Display ";
+                string sql = @" SELECT Calling_Display,p.Phone,EmpName,t.DeptName FROM dbo.PhoneInfo p WITH(NOLOCK) LEFT JOIN dbo.Department t WITH(NOLOCK) ON t.DeptID = p.DeptID WHERE IsUse=0  AND Calling_Display =@Calling_Display ";
                 SqlParameter[] prcPmt = { new SqlParameter("@Calling_Display", Calling_Display) };
                 return MultiDBHelperSQL<SELNONO.APP.Domain.PhoneInfo>.ExcuteQuery(sql, city, prcPmt);
             }

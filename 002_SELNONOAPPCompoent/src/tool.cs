@@ -203,14 +203,17 @@ namespace SELNONO.APP.Compoent
                     {
                         st.Param[0] = q;
                         // The image is saved at quality 50. If no matching codec is found, info is
-                        // null and Save fails, and that failure is swallowed below.
+                        // null and Save fails, and that failure is thrown to the caller below.
                         big.Save(Saveurl, info, st);
                     }
                 }
 
             }
             catch (Exception)
-            { }
+            {
+                big.Dispose();
+                throw;
+            }
             // The image is always disposed, whether or not the save succeeds, so callers must not
             // use it afterward.
             big.Dispose();

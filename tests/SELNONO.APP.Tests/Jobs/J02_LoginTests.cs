@@ -87,6 +87,8 @@ namespace SELNONO.APP.Tests
             db.On("select PhoneID from AppBinding_New").Table(new[] { "PhoneID" }, new object[] { "IMEI-1" });
             Assert.Equal("IMEI-1", CommonDAL.Is_aori("5", city));
             Assert.Equal("5", db.Last()["@EmplID"]);
+            db.On("select PhoneID from AppBinding_New").Table(new[] { "PhoneID" });
+            Assert.Equal("", CommonDAL.Is_aori("6", city));
         }
 
         [Theory]

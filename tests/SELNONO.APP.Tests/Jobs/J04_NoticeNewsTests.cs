@@ -67,6 +67,8 @@ namespace SELNONO.APP.Tests
             Assert.Equal(("光谷新盘", "导语", "<p>正文</p>"), (a.Title, a.LeadWords, a.Info));
             Assert.Contains(table, db.Last().Text);
             Assert.Equal("88", db.Last()["@id"]);
+            db.On("where Info10 = @id").Table(new[] { "Title", "LeadWords", "Info" });
+            Assert.Null(NewsDAL.getdata("99", type, city));
         }
 
         [Fact]

@@ -53,6 +53,7 @@ namespace SELNONO.APP.Tests
         [InlineData(null, "0", "11", "insert into Japi_BuildZC")]
         [InlineData("12", "0", "13", "update Japi_BuildZC")]
         [InlineData("13", "1", "11", "update Japi_BuildZC")]
+        [InlineData("99", "1", "11", "update Japi_BuildZC")]
         public void AddBaobei_without_a_consultant_takes_the_next_one_after_the_building_pointer(string pointer, string isTest, string next, string pointerSql)
         {
             Consultants("11", "12", "13");
@@ -107,7 +108,7 @@ namespace SELNONO.APP.Tests
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public void NewBaobeiqueren_moves_each_report_to_step_2_and_notifies_its_agents_skipping_failed_ids(bool fails)
+        public void NewBaobeiqueren_moves_each_report_to_step_2_and_notifies_its_agents_skipping_and_reporting_failed_ids(bool fails)
         {
             var update = db.On("set Step = 2,NowStep = '待报备'").Rows(1);
             if (fails) update.Error("deadlock");
@@ -115,7 +116,7 @@ namespace SELNONO.APP.Tests
             db.On("select * from Employee").Table(new[] { "EmplID", "im_id" }, new object[] { "7", "im-7" });
             db.On("insert into Japi_NewHousePushList").Rows(1);
 
-            Assert.Equal(1, XinfangBaobeiDAL.NewBaobeiqueren("31,32", "801", city));
+            Assert.Equal(fails ? 0 : 1, XinfangBaobeiDAL.NewBaobeiqueren("31,32", "801", city));
 
             Assert.Equal(new[] { "31", "32" }, db.Requests.Where(r => r.Text.Contains("Step = 2")).Select(r => r["@bbid"]));
             var pushes = db.Requests.Where(r => r.Text.Contains("Japi_NewHousePushList")).ToList();

@@ -51,13 +51,13 @@ namespace SELNONO.APP.Tests
         }
 
         [Fact]
-        public void database_errors_come_back_as_empty_text_retry_and_zero()
+        public void database_errors_come_back_as_retry_and_zero()
         {
             db.On("JApi_QJ_ADD").Error("超出假期");
             db.On("JApi_WCBB_ADD").Error("无流程");
             db.On("UPDATE Qjxx").Error("锁超时");
 
-            Assert.Equal("", ProcessDAL.QjsqAddList(12, "年假", "", "", "", "", 1, "", "", "", 1, "", 12, "张三", 30, city));
+            Assert.Equal("请重试", ProcessDAL.QjsqAddList(12, "年假", "", "", "", "", 1, "", "", "", 1, "", 12, "张三", 30, city));
             Assert.Equal("请重试", ProcessDAL.WcbbAddList(12, "", "", "", "", 12, "张三", "", "N", "", "", "", "", city));
             Assert.Equal(0, ProcessDAL.QjsP(501, "同意", "通过", city));
             Assert.Equal(3, db.Requests.Count);

@@ -47,6 +47,7 @@ namespace SELNONO.APP.Tests
             Assert.Equal("3", db.Last()["@EmplId"]);
             Assert.Equal(("2024-03-01 09:10:00", 30, "东湖花园", 1, "超时"), MopanDAL.MPproc_ListA("3", city, "12").Select(j => (j.Time, j.Id, j.LoupanName, j.Duicuo, j.Zhengque)).Single());
             Assert.Equal("12", db.Last()["@ygid"]);
+            Assert.EndsWith("(select top(1) MP_Faqi_Id from JApi_MP_Canyu where EmplId = @ygid order by MP_Faqi_Id desc)", db.Last().Text);
             db.On("JApi_MPproc_DelListB").Rows(1);
             Assert.Equal(1, MopanDAL.MPproc_DelListB("12", city, "5", "30"));
             Assert.Equal(new object[] { "@jiluid", "30", "@mpid", "5" }, db.Last().Params.SelectMany(p => new[] { p.Name, p.Value }));
@@ -78,7 +79,10 @@ namespace SELNONO.APP.Tests
 
             Assert.Equal(rows, MopanDAL.MP_CloseMP("12", city, "5"));
 
-            Assert.Equal("12", db.Last("update JApi_MP_Canyu")["@EmplId"]);
+            Request close = db.Last("update JApi_MP_Canyu");
+            Assert.Equal(("12", "5"), (close["@EmplId"], close["@FaqiId"]));
+            Assert.Equal("update JApi_MP_Canyu set Kaishi = 1 where MP_Faqi_Id in (select Id from JApi_MP_Faqi where FaqiRenid = @EmplId and Id = @FaqiId)"
+                + " update JApi_MP_Faqi set EndTime = convert(varchar(20),getdate(),120) where FaqiRenid = @EmplId and Id = @FaqiId", close.Text);
             Assert.Equal(stamped ? "5" : null, db.Last("update JApi_MP_Tongji")?["@FaqiId"]);
         }
 
@@ -117,6 +121,8 @@ namespace SELNONO.APP.Tests
 
             Assert.Equal("5", MopanDAL.MP_Xianshi(12, city));
             Assert.Equal("select top (1) MP_Faqi_Id as Mp_Xianshi from JApi_MP_Canyu where EmplId = 12 and Kaishi = 0", db.Last().Text);
+            db.On("from JApi_MP_Canyu where EmplId").Table(new[] { "Mp_Xianshi" });
+            Assert.Equal("0", MopanDAL.MP_Xianshi(12, city));
         }
     }
 }

@@ -100,6 +100,8 @@ namespace SELNONO.APP.Tests
             Assert.Equal(("02788880001", "13800000009", 12, "王五", 8, 0), (p.Calling_Display, p.Phone, p.EmplID, p.EmpName, p.DeptID, p.IsUse));
             Assert.Equal("02788880001", db.Last()["@Calling_Display"]);
 
+            Assert.Equal(("13800000009", "王五"), XundianDAL.GetPhoneInfo("02788880001", city).Select(x => (x.Phone, x.EmpName)).Single());
+            Assert.Contains("FROM dbo.PhoneInfo p WITH(NOLOCK) LEFT JOIN dbo.Department t WITH(NOLOCK) ON t.DeptID = p.DeptID", db.Last().Text);
             db.On("FROM dbo.PhoneInfo").Error("无法绑定由多个部分组成的标识符 \"p.Phone\"。");
             Assert.Null(XundianDAL.GetPhoneInfo("02788880001", city));
             Assert.Equal("02788880001", db.Last()["@Calling_Display"]);

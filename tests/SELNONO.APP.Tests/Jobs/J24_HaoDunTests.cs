@@ -59,6 +59,7 @@ namespace SELNONO.APP.Tests
 
             Request find = db.Last("where Calling_Display = @display"), old = db.Last("set IsNew = 0"), ins = db.Last("insert into Talk_History");
             Assert.Equal(("95000", "13900000002"), (find["@display"], find["@callee"]));
+            Assert.EndsWith("and Called_Num = @callee order by CallTime desc ", find.Text);
             Assert.Equal(("25", "88"), (old["@taskid"], old["@workid"]));
             Assert.Equal(new object[] { "25", "88", 7, "张三", "0", "2026-12-01 09:59:50", "c-1", seconds, "主叫", result, "回拨" },
                 new[] { "@TaskID", "@WorkID", "@EmplID", "@EmpName", "@DeptID", "@CallTime", "@CallId", "@Talk_Time", "@Who_Refused", "@Talk_Result", "@CallType" }.Select(p => ins[p]));

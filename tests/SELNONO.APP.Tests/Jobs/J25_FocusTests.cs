@@ -65,6 +65,15 @@ namespace SELNONO.APP.Tests
             Assert.Single(db.Requests);
         }
 
+        [Fact]
+        public void The_house_lists_check_each_campaign_house_against_its_own_building()
+        {
+            db.On("from House as h").Table(new[] { "HouseID", "HouseNo" }, new object[] { 11, "FY-11" });
+            Assert.Equal(11, FocusDAL.getFocusHouseList(30, city, 7).Single().HouseID);
+            Assert.Equal(11, FocusDAL.getJLHouseList(7, city, 42).Single().HouseID);
+            Assert.All(db.Requests, r => Assert.Contains("d.EmplID = @EmplID and b.BuildID = JApi_FocusSum.BuildID)", r.Text));
+        }
+
         [Theory]
         [InlineData(42, 1)]
         [InlineData(0, 0)]

@@ -46,6 +46,14 @@ namespace SELNONO.APP.Tests
         }
 
         [Fact]
+        public void Get_Md_DeptID_finds_the_employee_in_the_city_database()
+        {
+            db.On("Select ParentID from [dbo].[Department]").Table(new[] { "ParentID" }, new object[] { 30 });
+            Assert.Equal(30, DfdjDAL.Get_Md_DeptID(7, "一级", StandIn.City("cdremy")));
+            Assert.EndsWith("(SELECT DeptID  FROM [dbo].[Employee] with (nolock) where EmplID =7)", db.Last().Text);
+        }
+
+        [Fact]
         public void Ge_GetDfdjCQ_escapes_its_filters_and_sorts_by_draw_order_then_names()
         {
             db.On("From [DfdjA] A left join").Table(new[] { "PdID", "Djmc", "Zdmc", "DzName" },

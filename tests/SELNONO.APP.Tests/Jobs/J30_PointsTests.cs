@@ -69,6 +69,10 @@ namespace SELNONO.APP.Tests
             Proc(1).Table(Total, new object[] { "35", 2L, 9, "东区" }).Table(Detail, new object[] { "12", "HT001", "东湖" });
             ProtocolDAL.getScores(7, 2, 0, 30, 10, 1, out ds, out pages, out sum, out list, out month, 8, city);
             Assert.Equal((4, "35", "HT001"), (pages, month.DistrSum, list.Single().ContNo));
+
+            Proc(1).Table(Total, new object[] { "1", 1L, 1, "a" }).Table(Detail).Table(Total).Table(Detail, new object[] { "6", "QD1", "c" });
+            ProtocolDAL.getScores(7, 2, 0, 30, 10, 1, out ds, out pages, out sum, out list, out month, 8, city);
+            Assert.Equal((null, "QD1"), (month.DistrSum, list.Single().ContNo));
         }
     }
 }

@@ -39,10 +39,15 @@ namespace SELNONO.APP.DBUtility
             {
                 json = json.Substring(1, json.Length - 2);
             }
-            if (json.IndexOf("[") != -1)
+            if (json.StartsWith("[") && json.EndsWith("]"))
             {
-                json = json.Replace("[", "").Replace("]", "");
-                json = json.Replace("\\", "");
+                // Only the brackets of a list around the object go, and an object escaped as
+                // JSON text loses that one level of escaping.
+                json = json.Substring(1, json.Length - 2);
+                if (json.StartsWith("{\\\""))
+                {
+                    json = JsonConvert.DeserializeObject<string>("\"" + json + "\"");
+                }
             }
             StringReader sr = new StringReader(json);
             object o = serializer.Deserialize(new JsonTextReader(sr), typeof(T));
@@ -74,9 +79,9 @@ namespace SELNONO.APP.DBUtility
         /// <returns></returns>
         public static T DeserializeAnonymousType<T>(string json, T anonymousTypeObject)
         {
-            if (json.IndexOf("[") != -1)
+            if (json.StartsWith("[") && json.EndsWith("]"))
             {
-                json = json.Replace("[", "").Replace("]", "");
+                json = json.Substring(1, json.Length - 2);
             }
             T t = JsonConvert.DeserializeAnonymousType(json, anonymousTypeObject);
             return t;

@@ -54,6 +54,7 @@ namespace SELNONO.APP.DBUtility
             catch (Exception ex)
             {
                 WriteLog(ex.Message + "字段名称:" + tempName);
+                throw;
             }
             return ts;
         }
@@ -128,6 +129,7 @@ namespace SELNONO.APP.DBUtility
             catch (Exception ex)
             {
                 WriteLog(ex.Message + "字段名称:" + tempName);
+                throw;
             }
             return t;
         }

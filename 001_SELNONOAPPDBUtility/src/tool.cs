@@ -38,7 +38,7 @@ namespace SELNONO.APP.DBUtility
                 {
                     str = HttpUtility.UrlDecode(str, System.Text.Encoding.UTF8);
                 }
-                city = deSerializerCity(str);
+                city = deSerializerCity(str) ?? city;
                 string dataSource = System.Configuration.ConfigurationManager.AppSettings[city.database.ToLower()];
                 if (string.IsNullOrEmpty(dataSource))
                 {
@@ -57,7 +57,7 @@ namespace SELNONO.APP.DBUtility
             }
             catch
             {
-                string dataSource = System.Configuration.ConfigurationManager.AppSettings[city.database.ToLower()];
+                string dataSource = System.Configuration.ConfigurationManager.AppSettings[(city.database ?? "").ToLower()];
                 if (string.IsNullOrEmpty(dataSource))
                 {
                     city.dataSource = defaultIp;

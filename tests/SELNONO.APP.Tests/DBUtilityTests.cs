@@ -31,6 +31,7 @@ namespace SELNONO.APP.Tests
         {
             Assert.Equal("127.0.0.1,14330", tool.ParasDecrypt("{\"database\":\"nowhere\"}", false).dataSource);
             Assert.Equal("127.0.0.1,14331", tool.ParasDecrypt(HttpUtility.UrlEncode("{\"database\":\"FZREMY\"}"), true).dataSource);
+            Assert.Equal("127.0.0.1,14330", tool.ParasDecrypt("not json", false).dataSource);
         }
 
         [Fact]
@@ -61,12 +62,31 @@ namespace SELNONO.APP.Tests
         }
 
         [Fact]
+        public void ModelConvertHelper_logs_a_value_that_does_not_fit_its_property_and_throws()
+        {
+            StandIn.InRequest();
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(string));
+            dt.Rows.Add("x");
+            Assert.Throws<ArgumentException>(() => ModelConvertHelper<Row>.ConvertToModelList(dt));
+            Assert.Throws<ArgumentException>(() => ModelConvertHelper<Row>.ConvertToModel(dt.Rows[0]));
+        }
+
+        [Fact]
         public void JsonHelper_reads_an_object_wrapped_in_quotes_or_brackets_and_lists()
         {
             Assert.Equal("remy", JsonHelper.DeserializeJsonToObject<City>("[{\"database\":\"remy\"}]").database);
             Assert.Equal("remy", JsonHelper.DeserializeJsonToObject<City>("\"{'database':'remy'}\"").database);
+            Assert.Equal("remy", JsonHelper.DeserializeJsonToObject<City>("\"[{\\\"database\\\":\\\"remy\\\"}]\"").database);
             Assert.Equal(2, JsonHelper.DeserializeJsonToList<City>("[{\"database\":\"a\"},{\"database\":\"b\"}]").Count);
             Assert.Equal("{\"database\":\"a\"}", JsonHelper.SerializeObject(new { database = "a" }));
+        }
+
+        [Fact]
+        public void JsonHelper_keeps_the_brackets_and_backslashes_inside_the_document()
+        {
+            Assert.Equal("武汉[二店]\\东", JsonHelper.DeserializeJsonToObject<City>("{\"database\":\"remy\",\"CityName\":\"武汉[二店]\\\\东\"}").CityName);
+            Assert.Equal(new[] { 1, 2 }, JsonHelper.DeserializeAnonymousType("{\"ids\":[1,2]}", new { ids = new int[0] }).ids);
         }
     }
 }

@@ -51,8 +51,7 @@ namespace SELNONO.APP.DBUtility
             }
             StringReader sr = new StringReader(json);
             object o = serializer.Deserialize(new JsonTextReader(sr), typeof(T));
-            T t = o as T;
-            return t;
+            return o as T;
         }
 
         /// <summary>
@@ -66,8 +65,7 @@ namespace SELNONO.APP.DBUtility
             JsonSerializer serializer = new JsonSerializer();
             StringReader sr = new StringReader(json);
             object o = serializer.Deserialize(new JsonTextReader(sr), typeof(List<T>));
-            List<T> list = o as List<T>;
-            return list;
+            return o as List<T>;
         }
 
         /// <summary>
@@ -83,8 +81,7 @@ namespace SELNONO.APP.DBUtility
             {
                 json = json.Substring(1, json.Length - 2);
             }
-            T t = JsonConvert.DeserializeAnonymousType(json, anonymousTypeObject);
-            return t;
+            return JsonConvert.DeserializeAnonymousType(json, anonymousTypeObject);
         }
     }
 }

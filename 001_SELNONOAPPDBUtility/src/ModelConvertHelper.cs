@@ -22,7 +22,6 @@ namespace SELNONO.APP.DBUtility
             string tempName = ""; 
             try
             {
-                string tempName1 = string.Empty;
                 foreach (DataRow dr in dt.Rows)
                 {
                     T t = new T();
@@ -30,14 +29,14 @@ namespace SELNONO.APP.DBUtility
                     PropertyInfo[] propertys = t.GetType().GetProperties();
                     foreach (PropertyInfo pi in propertys)
                     {
-                        tempName1 = pi.Name;  // 检查DataTable是否包含此列
-                        if (dt.Columns.Contains(tempName1))
+                        // 检查DataTable是否包含此列
+                        if (dt.Columns.Contains(pi.Name))
                         {
                             tempName = pi.Name;
                             // 判断此属性是否有Setter
                             if (pi.CanWrite)
                             {
-                                object value = dr[tempName1];
+                                object value = dr[pi.Name];
                                 //将值是小数类型的ToString("G0")
                                 if (value.GetType().Name == "Decimal")
                                 {
@@ -61,28 +60,28 @@ namespace SELNONO.APP.DBUtility
 
         public static void WriteLog(string strMemo, string path = "/debug.txt")
         {
-            string path1 = System.Web.HttpContext.Current.Server.MapPath(path);
-            System.IO.StreamWriter sr = null;
+            string physicalPath = System.Web.HttpContext.Current.Server.MapPath(path);
+            System.IO.StreamWriter sw = null;
             try
             {
-                if (!System.IO.File.Exists(path1))
+                if (!System.IO.File.Exists(physicalPath))
                 {
-                    sr = System.IO.File.CreateText(path1);
+                    sw = System.IO.File.CreateText(physicalPath);
                 }
                 else
                 {
-                    sr = System.IO.File.AppendText(path1);
+                    sw = System.IO.File.AppendText(physicalPath);
                 }
-                sr.WriteLine(strMemo);
+                sw.WriteLine(strMemo);
             }
             catch
             { }
             finally
             {
-                if (sr != null)
+                if (sw != null)
                 {
-                    sr.Close();
-                    sr.Dispose();
+                    sw.Close();
+                    sw.Dispose();
                 }
             }
         }

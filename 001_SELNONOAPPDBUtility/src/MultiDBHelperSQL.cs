@@ -26,7 +26,7 @@ namespace SELNONO.APP.DBUtility
         /// 执行SQL语句，返回影响的记录数
         /// 用于Update、Insert、Delete
         /// </summary>
-        /// <param name="SQLString">SQL语句</param>
+        /// <param name="sqlStr">SQL语句</param>
         /// <returns>影响的记录数</returns>
         public static int ExcuteSql(string sqlStr, string cy, params SqlParameter[] sps)
         {
@@ -48,8 +48,7 @@ namespace SELNONO.APP.DBUtility
                         {
                             cmd.Parameters.AddRange(sps);
                         }                        
-                        int row = cmd.ExecuteNonQuery();
-                        return row;
+                        return cmd.ExecuteNonQuery();
                     }
                     catch (SqlException err)
                     {
@@ -68,7 +67,7 @@ namespace SELNONO.APP.DBUtility
         /// <summary>
         /// 执行SQL语句，返回IList
         /// </summary>
-        /// <param name="SQLString">SQL语句</param>
+        /// <param name="sqlStr">SQL语句</param>
         /// <returns>IList</returns>
         public static IList<T> ExcuteQuery(string sqlStr, string cy)
         {
@@ -105,7 +104,7 @@ namespace SELNONO.APP.DBUtility
         /// <summary>
         /// 执行SQL语句，返回IList
         /// </summary>
-        /// <param name="SQLString">SQL语句</param>
+        /// <param name="sqlStr">SQL语句</param>
         /// <returns>IList</returns>
         public static IList<T> ExcuteQuery(string sqlStr, string cy, params SqlParameter[] sps)
         {
@@ -168,7 +167,7 @@ namespace SELNONO.APP.DBUtility
         /// <summary>
         /// 执行存储过程
         /// </summary>
-        /// <param name="SQLString">存储过程名称</param>
+        /// <param name="procName">存储过程名称</param>
         /// <param name="paras"></param>
         /// <returns></returns>
         public static void ExcuteProcedure(string procName,string cy, IDataParameter[] paras)
@@ -204,7 +203,7 @@ namespace SELNONO.APP.DBUtility
         /// <summary>
         /// 执行存储过程
         /// </summary>
-        /// <param name="SQLString">存储过程名称</param>
+        /// <param name="procName">存储过程名称</param>
         /// <param name="paras"></param>
         /// <returns></returns>
         public static int ExcuteProcedureNonQuery(string procName, string cy, IDataParameter[] paras)
@@ -239,7 +238,7 @@ namespace SELNONO.APP.DBUtility
         /// <summary>
         /// 执行存储过程，返回IList
         /// </summary>
-        /// <param name="SQLString">SQL语句</param>
+        /// <param name="procName">存储过程名称</param>
         /// <returns>IList</returns>
         public static IList<T> ExcuteProcedureQuery(string procName, string cy, params IDataParameter[] paras)
         {

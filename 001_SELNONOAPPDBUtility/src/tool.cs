@@ -13,15 +13,13 @@ namespace SELNONO.APP.DBUtility
         public static City deSerializerCity(string str)
         {
             JavaScriptSerializer serializer = new JavaScriptSerializer { MaxJsonLength = int.MaxValue };
-            City t = serializer.Deserialize<City>(str);
-            return t;
+            return serializer.Deserialize<City>(str);
         }
 
         public static string serializerModel(object model)
         {
             JavaScriptSerializer serializer = new JavaScriptSerializer { MaxJsonLength = int.MaxValue };
-            string modelJson = serializer.Serialize(model);
-            return modelJson;
+            return serializer.Serialize(model);
         }
 
         public static string ParasEncrypt(City t)

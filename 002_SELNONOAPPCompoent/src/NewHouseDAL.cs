@@ -403,13 +403,13 @@ end
             // both lead to step 3.
             if (button == (int)ButtonType.JYCG)
             {
-                updateInfo += (StepName)(2);
-                nextStep = 2;
+                updateInfo += StepName.待报备;
+                nextStep = (int)StepName.待报备;
             }
             else if (button == (int)ButtonType.FHHSB || button == (int)ButtonType.FHHF)
             {
-                updateInfo += (StepName)(3);
-                nextStep = 3;
+                updateInfo += StepName.待审核;
+                nextStep = (int)StepName.待审核;
             }
             else if (button == (int)ButtonType.ZQD)
             {
@@ -423,28 +423,28 @@ end
             }
             else if (button == (int)ButtonType.TK)
             {
-                updateInfo += (StepName)(6);
-                nextStep = 6;
+                updateInfo += StepName.已带看;
+                nextStep = (int)StepName.已带看;
             }
             else if (button == (int)ButtonType.YQY)
             {
-                updateInfo += (StepName)(11);
-                nextStep = 11;
+                updateInfo += StepName.待认购;
+                nextStep = (int)StepName.待认购;
             }
             else if (button == (int)ButtonType.YTF)
             {
-                updateInfo += (StepName)(8);
-                nextStep = 8;
+                updateInfo += StepName.已退房;
+                nextStep = (int)StepName.已退房;
             }
             else if (button == (int)ButtonType.YTK)
             {
-                updateInfo += (StepName)(9);
-                nextStep = 9;
+                updateInfo += StepName.已退卡;
+                nextStep = (int)StepName.已退卡;
             }
             else if (button == (int)ButtonType.YCDD)
             {
-                updateInfo += (StepName)(10);
-                nextStep = 10;
+                updateInfo += StepName.YCDD;
+                nextStep = (int)StepName.YCDD;
             }
             else if (button == (int)ButtonType.YFK)
             {
@@ -453,8 +453,8 @@ end
             }
             else if (button == (int)ButtonType.YKP)
             {
-                updateInfo += (StepName)(16);
-                nextStep = 16;
+                updateInfo += StepName.已开票;
+                nextStep = (int)StepName.已开票;
             }
             else if (button == (int)ButtonType.DKP)
             {
@@ -463,8 +463,8 @@ end
             }
             else if (button == (int)ButtonType.YSK)
             {
-                updateInfo += (StepName)(17);
-                nextStep = 17;
+                updateInfo += StepName.已收款;
+                nextStep = (int)StepName.已收款;
             }
             // The closing bracket is added on every path, including the path where no button
             // matched.
@@ -833,23 +833,23 @@ select top 80 CusTel1,CusTel2,CusTel3,CusName1,CusName2,CusName3,e.EmplName,e.Ph
                         model.Step = Convert.ToInt32(dataSet.Tables[0].Rows[i]["Step"]);
                         // Steps 1, 2, 3 and 11 are shown under fixed display names rather than the
                         // name stored with the push.
-                        if (model.Step == 1)
+                        if (model.Step == (int)StepName.待确认)
                         {
                             model.StepName = "已确认";
                         }
-                        else if (model.Step == 2)
+                        else if (model.Step == (int)StepName.待报备)
                         {
                             model.StepName = "已报备";
                         }
-                        else if (model.Step == 3)
+                        else if (model.Step == (int)StepName.待审核)
                         {
                             model.StepName = "已审核";
                         }
-                        else if (model.Step == 11)
+                        else if (model.Step == (int)StepName.待认购)
                         {
                             model.StepName = "已认购";
                         }
-                        else if (model.Step == 12)
+                        else if (model.Step == (int)StepName.待签约)
                         {
                             // Step 12 keeps its stored name only when the report is now at step
                             // 13. Otherwise it is shown as 已签约.
@@ -872,7 +872,7 @@ select top 80 CusTel1,CusTel2,CusTel3,CusName1,CusName2,CusName3,e.EmplName,e.Ph
                 // The current step is appended last. It is skipped when the report row was missing
                 // or was above step 14, because StepName is then empty, and it is also skipped
                 // when the step is 14.
-                if (!string.IsNullOrEmpty(lastDetail.StepName) && lastDetail.Step != 14)
+                if (!string.IsNullOrEmpty(lastDetail.StepName) && lastDetail.Step != (int)StepName.待开票)
                 {
                     details.Add(lastDetail);
                 }
@@ -966,8 +966,8 @@ select top 80 CusTel1,CusTel2,CusTel3,CusName1,CusName2,CusName3,e.EmplName,e.Ph
             };
             // The zone name comes back through this output parameter. It is an empty string when
             // the employee or department is not found.
-            pars[pars.Length - 1].Direction = System.Data.ParameterDirection.Output; ;
-            int count = MultiDBHelperSQL<int>.ExcuteSql(sql, city, pars);
+            pars[pars.Length - 1].Direction = System.Data.ParameterDirection.Output;
+            MultiDBHelperSQL<int>.ExcuteSql(sql, city, pars);
             return pars[pars.Length - 1].Value.ToString();
         }
 

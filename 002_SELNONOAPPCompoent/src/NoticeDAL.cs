@@ -31,12 +31,12 @@ namespace SELNONO.APP.Compoent
             para[6].Direction = ParameterDirection.Output;
             para[7].Direction = ParameterDirection.Output;
 
-            IList<NewsInfo> input = MultiDBHelperSQL<NewsInfo>.ExcuteProcedureQuery("proc_getmynotice", city, para);
+            IList<NewsInfo> list = MultiDBHelperSQL<NewsInfo>.ExcuteProcedureQuery("proc_getmynotice", city, para);
             // Output values are read only after the procedure has run; if it never sets them,
             // Value may be DBNull and ToString yields an empty string.
             msg = para[6].Value.ToString();
             maxpage = para[7].Value.ToString();
-            return input;
+            return list;
         }
 
         /// <summary>
@@ -68,17 +68,17 @@ namespace SELNONO.APP.Compoent
 
             SqlParameter[] para = new SqlParameter[]{
 			new SqlParameter("@emplid",emplid)};
-            IList<NewsInfo> input = MultiDBHelperSQL<NewsInfo>.ExcuteQuery(sql, city, para);
+            IList<NewsInfo> list = MultiDBHelperSQL<NewsInfo>.ExcuteQuery(sql, city, para);
             NewsInfo model = new NewsInfo();
             // The batch always selects a row, so an empty model here only appears if the query
             // returns nothing at all.
-            if (input.Count == 0)
+            if (list.Count == 0)
             {
                 return model;
             }
             else
             {
-                model = input[0];
+                model = list[0];
                 return model;
             }
         }

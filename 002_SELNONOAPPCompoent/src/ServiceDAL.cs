@@ -34,12 +34,11 @@ namespace SELNONO.APP.Compoent
             SqlParameter PageIndex = new SqlParameter("@iNowPage", pageIndex);
             SqlParameter PageCount = new SqlParameter("@iPages", SqlDbType.Int);
             SqlParameter TotalCounts = new SqlParameter("@iCounts", SqlDbType.Int);
-            // The local name flag actually holds @LoginEmplID; only PageCount and TotalCounts are
-            // outputs.
-            SqlParameter flag = new SqlParameter("@LoginEmplID", loginEmplID);
+            // Only PageCount and TotalCounts are outputs.
+            SqlParameter LoginEmplID = new SqlParameter("@LoginEmplID", loginEmplID);
             PageCount.Direction = ParameterDirection.Output;
             TotalCounts.Direction = ParameterDirection.Output;
-            SqlParameter[] Pars = { EmplID, DeptID, seekind, FirstLoad, PageSize, PageIndex, PageCount, TotalCounts, flag };
+            SqlParameter[] Pars = { EmplID, DeptID, seekind, FirstLoad, PageSize, PageIndex, PageCount, TotalCounts, LoginEmplID };
             IList<ServiceModel> result = MultiDBHelperSQL<ServiceModel>.ExcuteProcedureQuery("Proc_Service_Search", city, Pars);
             // PageCount is read after the query returns, so it must stay below the call;
             // TotalCounts is never read.

@@ -42,8 +42,8 @@ namespace SELNONO.APP.Compoent
         public static IList<SysLoginModel> getSysList(string cityname)
         {
             string strSql = @"select CityName, DBName from SysLogin where CityName = @CityName";
-            SqlParameter Inst = new SqlParameter("@CityName", cityname);
-            return MultiDBHelperSQL<SysLoginModel>.ExcuteQuery(strSql, SELNONO.APP.DBUtility.tool.ParasEncrypt(new City() { database = "", dataSource = "", uid = "", pwd = "" }), new SqlParameter[] { Inst });
+            SqlParameter CityName = new SqlParameter("@CityName", cityname);
+            return MultiDBHelperSQL<SysLoginModel>.ExcuteQuery(strSql, SELNONO.APP.DBUtility.tool.ParasEncrypt(new City() { database = "", dataSource = "", uid = "", pwd = "" }), new SqlParameter[] { CityName });
 
         }
 

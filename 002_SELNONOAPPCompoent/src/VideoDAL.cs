@@ -12,8 +12,7 @@ namespace SELNONO.APP.Compoent
         {
             // The client is fixed to the cn-shanghai region; the caller supplies the keys.
             DefaultProfile profile = DefaultProfile.GetProfile("cn-shanghai", accessKeyId, accessKeySecret);
-            DefaultAcsClient client = new DefaultAcsClient(profile);
-            return client;
+            return new DefaultAcsClient(profile);
         }
 
     }

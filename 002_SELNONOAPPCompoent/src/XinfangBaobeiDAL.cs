@@ -98,7 +98,7 @@ namespace SELNONO.APP.Compoent
                             // still written.
                             JPushSend.SendMsg(pushinfo, zcemplid, reportid, ct, "1", "10000");
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
 
                         }
@@ -134,7 +134,7 @@ namespace SELNONO.APP.Compoent
                 SqlParameter[] buildzcparams = { CreateParam("@buildid", buildid) };
                 // Japi_BuildZC keeps one row per building holding the consultant who got the last
                 // report. Only Rows[0] is used.
-                DataTable dm = MultiDBHelperSQL<DataTable>.GetTable("select * from Japi_BuildZC with(nolock) where BuildId = @buildid", ct, buildzcparams);
+                DataTable buildzctable = MultiDBHelperSQL<DataTable>.GetTable("select * from Japi_BuildZC with(nolock) where BuildId = @buildid", ct, buildzcparams);
                 // i stays -1 when there is no pointer row, or when the stored consultant is no
                 // longer in zclist. Both cases fall to the default-first branch.
                 int i = -1;
@@ -144,12 +144,12 @@ namespace SELNONO.APP.Compoent
                 {
                     // With no pointer row, the search ends at once. With an empty zclist the loop
                     // never runs, and i = -1 leads to -2 below.
-                    if (dm.Rows.Count == 0)
+                    if (buildzctable.Rows.Count == 0)
                     {
                         i = -1;
                         break;
                     }
-                    if (dm.Rows[0]["ZCId"].ToString() == zclist[j])
+                    if (buildzctable.Rows[0]["ZCId"].ToString() == zclist[j])
                     {
                         i = j;
                     }
@@ -171,13 +171,13 @@ namespace SELNONO.APP.Compoent
                     {
                         zcid = zclist[0];
                         SqlParameter[] emplparams = { CreateParam("@zcid", zcid) };
-                        DataTable dn = MultiDBHelperSQL<DataTable>.GetTable("select DeptID,Phone from Employee with(nolock) where EmplID = @zcid", ct, emplparams);
-                        zcdeptid = dn.Rows[0]["DeptID"].ToString();
-                        zcphone = dn.Rows[0]["Phone"].ToString();
+                        DataTable zctable = MultiDBHelperSQL<DataTable>.GetTable("select DeptID,Phone from Employee with(nolock) where EmplID = @zcid", ct, emplparams);
+                        zcdeptid = zctable.Rows[0]["DeptID"].ToString();
+                        zcphone = zctable.Rows[0]["Phone"].ToString();
                         SqlParameter[] insertzcparams = { CreateParam("@buildid", buildid), CreateParam("@zcid", zcid) };
                         // The report is written only after the pointer write succeeds. A failed
                         // pointer write returns 0 and no report exists.
-                        if (MultiDBHelperSQL<DataTable>.ExcuteSql(dm.Rows.Count == 0 ? "insert into Japi_BuildZC (BuildId,ZCId) values (@buildid,@zcid)" : "update Japi_BuildZC set ZCId = @zcid where BuildId = @buildid", ct, insertzcparams) > 0)
+                        if (MultiDBHelperSQL<DataTable>.ExcuteSql(buildzctable.Rows.Count == 0 ? "insert into Japi_BuildZC (BuildId,ZCId) values (@buildid,@zcid)" : "update Japi_BuildZC set ZCId = @zcid where BuildId = @buildid", ct, insertzcparams) > 0)
                         {
                             SqlParameter[] reportparams = { CreateParam("@company", company),
                                            CreateParam("@buildid", buildid),
@@ -257,9 +257,9 @@ namespace SELNONO.APP.Compoent
                         zcid = zclist[0];
                     }
                     SqlParameter[] emplparams = { CreateParam("@zcid", zcid) };
-                    DataTable dn = MultiDBHelperSQL<DataTable>.GetTable("select DeptID,Phone from Employee with(nolock) where EmplID = @zcid", ct, emplparams);
-                    zcdeptid = dn.Rows[0]["DeptID"].ToString();
-                    zcphone = dn.Rows[0]["Phone"].ToString();
+                    DataTable zctable = MultiDBHelperSQL<DataTable>.GetTable("select DeptID,Phone from Employee with(nolock) where EmplID = @zcid", ct, emplparams);
+                    zcdeptid = zctable.Rows[0]["DeptID"].ToString();
+                    zcphone = zctable.Rows[0]["Phone"].ToString();
                     SqlParameter[] updatezcparams = { CreateParam("@zcid", zcid), CreateParam("@buildid", buildid) };
                     // The pointer is moved before the report is inserted. If the report insert
                     // then fails, the pointer has still advanced.
@@ -408,7 +408,7 @@ namespace SELNONO.APP.Compoent
                 // Trim(',') removes the trailing comma left by the last fragment. Example:
                 // "CusName1 = @name1,CusTel1 = @phone1," becomes "CusName1 = @name1,CusTel1 =
                 // @phone1".
-                sjsql =  sjsql.ToString().Trim(',');
+                sjsql = sjsql.Trim(',');
                 count = MultiDBHelperSQL<int>.ExcuteSql("update Japi_NewHouseReport set step = 7,nowstep = '已核实'," + sjsql + " where Autoid = @bbid", ct, updateparams);
             }
             if (count > 0)
@@ -755,8 +755,8 @@ namespace SELNONO.APP.Compoent
                 model.TPF = dr["TPF"].ToString();
                 model.POSCost = dr["POSCost"].ToString();
                 model.QTYL = dr["QTYL"].ToString();
-                // EJGSID, PTSWID and FaWuID are converted directly, so a NULL in any of them
-                // throws.
+                // EJGSID and PTSWID are converted directly and FaWuID through ToString, so a NULL
+                // in any of them throws.
                 model.EJGSID = Convert.ToInt32(dr["EJGSID"]);
                 model.EJGSNo = dr["EJGSNo"].ToString();
                 model.EJGSMC = dr["EJGSMC"].ToString();
@@ -997,15 +997,15 @@ namespace SELNONO.APP.Compoent
                     str = "select * from Japi_NewHousePushList with(nolock) where ReportID = @bbid order by autoid";
                 }
                 SqlParameter[] pushparams = { CreateParam("@bbid", bbid) };
-                DataTable dr1 = MultiDBHelperSQL<DataTable>.GetTable(str, ct, pushparams);
+                DataTable pushtable = MultiDBHelperSQL<DataTable>.GetTable(str, ct, pushparams);
                 List<BaobeilcModel_ZC> list1 = new List<BaobeilcModel_ZC>();
-                foreach (DataRow dr2 in dr1.Rows)
+                foreach (DataRow pushrow in pushtable.Rows)
                 {
                     BaobeilcModel_ZC model1 = new BaobeilcModel_ZC();
-                    model1.Lcid = dr2["step"].ToString();
-                    model1.StepName = dr2["nowstep"].ToString();
-                    model1.Lctime = dr2["createtime"].ToString();
-                    model1.Content = dr2["data"].ToString();
+                    model1.Lcid = pushrow["step"].ToString();
+                    model1.StepName = pushrow["nowstep"].ToString();
+                    model1.Lctime = pushrow["createtime"].ToString();
+                    model1.Content = pushrow["data"].ToString();
                     model1.Isclick = "0";
                     model1.Flag = "1";
                     list1.Add(model1);
@@ -1103,7 +1103,7 @@ namespace SELNONO.APP.Compoent
                     {
                         // Users do not see steps 14 and above. Lcid must be numeric, or Convert
                         // throws.
-                        if (Convert.ToInt32(list1[i].Lcid) < 14)
+                        if (Convert.ToInt32(list1[i].Lcid) < (int)StepName.待开票)
                         {
                             newlist.Add(list1[i]);
                         }
@@ -1249,7 +1249,7 @@ namespace SELNONO.APP.Compoent
                     // the result becomes 0.
                     i = MultiDBHelperSQL<int>.ExcuteSql(sqlstr, ct, updateparams);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     i = 0;
                     result = 0;
@@ -1267,7 +1267,7 @@ namespace SELNONO.APP.Compoent
                         {
                             JPushSend.SendMsg(sms, jjremplid, Convert.ToInt32(bbid), ct, "1", "10000");
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
 
                         }

@@ -55,7 +55,7 @@ namespace SELNONO.APP.Compoent
                 new SqlParameter("@CreateName", name ?? ""),
                 new SqlParameter("@Pggs", pggs ?? "")
             };
-            return Convert.ToInt32(MultiDBHelperSQL<int>.ExcuteSql("insert into PgSbPrice (BuildID,BuildName,Mj,Price,Lx,Zx,Dt,Tz,Ts,Ajqz,CreateTime,CreateID,CreateName,Pggs) values (@BuildID,@BuildName,@Mj,@Price,@Lx,@Zx,@Dt,@Tz,@Ts," + ajqz + ",convert(varchar(19),getdate(),120)," + eid + ",@CreateName,@Pggs)", city, param));
+            return MultiDBHelperSQL<int>.ExcuteSql("insert into PgSbPrice (BuildID,BuildName,Mj,Price,Lx,Zx,Dt,Tz,Ts,Ajqz,CreateTime,CreateID,CreateName,Pggs) values (@BuildID,@BuildName,@Mj,@Price,@Lx,@Zx,@Dt,@Tz,@Ts," + ajqz + ",convert(varchar(19),getdate(),120)," + eid + ",@CreateName,@Pggs)", city, param);
         }
 
         /// <summary>
@@ -76,8 +76,7 @@ namespace SELNONO.APP.Compoent
                 IList<BankAndCompModel> pgmodel = MultiDBHelperSQL<BankAndCompModel>.ExcuteQuery("select top(1) CompID as Sid from Company  with(nolock) where CompType = '评估公司' and CompName = @CompName", city, new SqlParameter[] { new SqlParameter("@CompName", pggs ?? "") });
                 if (pgmodel.Count > 0)
                 {
-                    int pggsid1 = pgmodel[0].Sid;
-                    pggsid = pggsid1.ToString();
+                    pggsid = pgmodel[0].Sid.ToString();
                 }
                 else
                 {
@@ -211,17 +210,17 @@ namespace SELNONO.APP.Compoent
         /// <returns></returns>
         public static IList<AjxxModel> SeletcAll(string eid, string ct, string nowpage)
         {
-            int atoi = 1;
+            int pageIndex = 1;
             try
             {
-                atoi = Convert.ToInt32(nowpage);
+                pageIndex = Convert.ToInt32(nowpage);
             }
             catch (Exception)
             {
-                atoi = 1;
+                pageIndex = 1;
             }
-            int begintonum = 5000 * (atoi - 1) + 1;
-            int endnum = 5000 * atoi;
+            int begintonum = 5000 * (pageIndex - 1) + 1;
+            int endnum = 5000 * pageIndex;
             string sql = "select * from (select *,ROW_NUMBER() OVER (ORDER BY AjID desc) as rank from (select a.AjID,a.Ajbh,a.Wydz,a.Dyrmc,a.CreateTime,a.Jkrmc,(select top(1) b.Zt from Ajztgx as b with(nolock) where b.AjID = a.AjID order by b.ID desc) as zt from ajxx as a  with(nolock) where a.CreaterID = @eid and zt <> '已放款') as tt ) as t where t.rank between "+ begintonum + " and "+ endnum;
             return MultiDBHelperSQL<AjxxModel>.ExcuteQuery(sql, ct, new SqlParameter[] { new SqlParameter("@eid", eid ?? "") });
         }
@@ -246,13 +245,13 @@ namespace SELNONO.APP.Compoent
                 new SqlParameter("@EmplID", eid ?? ""),
                 new SqlParameter("@EmplName", name ?? "")
             };
-            int a = MultiDBHelperSQL<int>.ExcuteSql("insert into Ajztgx (AjID,Zt,Ztrq,Bz,EmplID,EmplName,CreateTime) values (@AjID,@Zt,@Ztrq,@Bz,@EmplID,@EmplName,'"+DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")+"')", ct, param);
+            int rows = MultiDBHelperSQL<int>.ExcuteSql("insert into Ajztgx (AjID,Zt,Ztrq,Bz,EmplID,EmplName,CreateTime) values (@AjID,@Zt,@Ztrq,@Bz,@EmplID,@EmplName,'"+DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")+"')", ct, param);
             if (zt == "换签")
             {
                  MultiDBHelperSQL<int>.ExcuteSql("update Ajxx set Hqbq = '是',hqrq = '"+ DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where AjID = @AjID", ct, new SqlParameter[] { new SqlParameter("@AjID", ajid ?? "") });
             }
 
-            return a;
+            return rows;
         }
         /// <summary>
         /// 获取公司银行
@@ -268,28 +267,28 @@ namespace SELNONO.APP.Compoent
         }
         public static IList<AllPriceModel> AllPrice(string eid, string ct, string lpmc,string minpic,string maxpic,string nowpage,string ordertime,string orderprice)
         {
-            int atoi = Convert.ToInt32(nowpage);
-            int begintonum = 20 * (atoi - 1) + 1;
-            int endnum = 20 * atoi;
-            string jj = "ORDER BY ID desc";
+            int pageIndex = Convert.ToInt32(nowpage);
+            int begintonum = 20 * (pageIndex - 1) + 1;
+            int endnum = 20 * pageIndex;
+            string orderBy = "ORDER BY ID desc";
             if (ordertime == "1")
             {
-                jj = "order by CreateTime desc";
+                orderBy = "order by CreateTime desc";
             }
             if (orderprice == "1")
             {
-                jj = "order by price desc";
+                orderBy = "order by price desc";
             }
             string sql1 =  "select PositiID from Employee  with(nolock)  where EmplID = @eid";
             DataTable dtb = MultiDBHelperSQL<DataTable>.GetTable(sql1, ct, new SqlParameter[] { new SqlParameter("@eid", eid ?? "") });
             string sql = "";
             if (dtb.Rows[0]["PositiID"].ToString() == "41")
             {
-                sql = "select * from (select *,ROW_NUMBER() OVER (" + jj + ") as rank from ( select ID,BuildName,Price,Zx,Lx,Tz,Pggs,CreateName,Mj,CreateTime from PgSbPrice  with(nolock)  where BuildName like '%' + @lpmc + '%' and ajqz = 2 and Price between cast(@minpic as float) and cast(@maxpic as float) ) as tt ) as t where t.rank between " + begintonum + " and " + endnum;
+                sql = "select * from (select *,ROW_NUMBER() OVER (" + orderBy + ") as rank from ( select ID,BuildName,Price,Zx,Lx,Tz,Pggs,CreateName,Mj,CreateTime from PgSbPrice  with(nolock)  where BuildName like '%' + @lpmc + '%' and ajqz = 2 and Price between cast(@minpic as float) and cast(@maxpic as float) ) as tt ) as t where t.rank between " + begintonum + " and " + endnum;
             }
             else
             {
-                sql = "select * from (select *,ROW_NUMBER() OVER (" + jj + ") as rank from ( select ID,BuildName,Price,Zx,Lx,Tz,Pggs,CreateName,Mj,CreateTime from PgSbPrice  with(nolock)  where BuildName like '%' + @lpmc + '%' and ajqz = 1 and Price between cast(@minpic as float) and cast(@maxpic as float) ) as tt ) as t where t.rank between " + begintonum + " and " + endnum;
+                sql = "select * from (select *,ROW_NUMBER() OVER (" + orderBy + ") as rank from ( select ID,BuildName,Price,Zx,Lx,Tz,Pggs,CreateName,Mj,CreateTime from PgSbPrice  with(nolock)  where BuildName like '%' + @lpmc + '%' and ajqz = 1 and Price between cast(@minpic as float) and cast(@maxpic as float) ) as tt ) as t where t.rank between " + begintonum + " and " + endnum;
                 
             }
             SqlParameter[] param =
@@ -306,10 +305,10 @@ namespace SELNONO.APP.Compoent
         /// <returns></returns>
         public static IList<AjxxlogModel> AjxxUpdateLog(int nowpage,string ct)
         {
-            int a = (nowpage - 1) * 20 + 1;
-            int b = nowpage * 20;
+            int beginNum = (nowpage - 1) * 20 + 1;
+            int endNum = nowpage * 20;
 
-            return MultiDBHelperSQL<AjxxlogModel>.ExcuteQuery("select * from (   select *,ROW_NUMBER() OVER (ORDER BY AjxxHisId desc) as rank from ( select (select EmplName from Employee   where EmplID = OptID) as Emplname,AjxxHisId,CreatHisTime as Createtime,Ajbh,Jkrmc as Jkr from AjxxHis) as tt) as t   where t.rank between "+a+" and "+b+"", ct);
+            return MultiDBHelperSQL<AjxxlogModel>.ExcuteQuery("select * from (   select *,ROW_NUMBER() OVER (ORDER BY AjxxHisId desc) as rank from ( select (select EmplName from Employee   where EmplID = OptID) as Emplname,AjxxHisId,CreatHisTime as Createtime,Ajbh,Jkrmc as Jkr from AjxxHis) as tt) as t   where t.rank between "+beginNum+" and "+endNum+"", ct);
         }
         public static List<AjxxUpdateDetailModel> AjxxUpdateDetail(string AjxxHisId,string ct,string ajbh)
         {

@@ -117,10 +117,10 @@ namespace SELNONO.APP.Compoent
         public static string getHouseID(string houseNo, string city)
         {
             string strSql = "select houseid from house where houseno = @houseno";
-            object obj2 = MultiDBHelperSQL<CustomerModel>.ExecuteScalar(strSql, city, new SqlParameter[] { new SqlParameter("@houseno", houseNo) });
-            if (obj2 != null)
+            object houseId = MultiDBHelperSQL<CustomerModel>.ExecuteScalar(strSql, city, new SqlParameter[] { new SqlParameter("@houseno", houseNo) });
+            if (houseId != null)
             {
-                return obj2.ToString();
+                return houseId.ToString();
             }
             return "0";
         }
@@ -154,10 +154,10 @@ namespace SELNONO.APP.Compoent
         public static HouseKCDetailModel getHouseKCDetail(string houseKcId, string city)
         {
             string str = "select h.HouseID,h.DealType,CreateAddress from HouseKc as hk,House as h where HouseKcID = @HouseKcID and hk.HouseID = h.HouseID and hk.Statu = '草稿'    ORDER BY hk.CreateTime DESC ";
-            IList<HouseKCDetailModel> list2 = MultiDBHelperSQL<HouseKCDetailModel>.ExcuteQuery(str, city, new SqlParameter[] { new SqlParameter("@HouseKcID", houseKcId) });
-            if (list2.Count > 0)
+            IList<HouseKCDetailModel> list = MultiDBHelperSQL<HouseKCDetailModel>.ExcuteQuery(str, city, new SqlParameter[] { new SqlParameter("@HouseKcID", houseKcId) });
+            if (list.Count > 0)
             {
-                return list2[0];
+                return list[0];
             }
             return null;
         }
@@ -470,22 +470,22 @@ namespace SELNONO.APP.Compoent
             {
                 list = ModelConvertHelper<WaitReceivablesModel>.ConvertToModelList(multiDataTable.Tables[0]);
                 IList<WaitReceivablesNum> source = ModelConvertHelper<WaitReceivablesNum>.ConvertToModelList(multiDataTable.Tables[1]);
-                int num = 0;
-                int num2 = 0;
-                int num3 = 0;
+                int totalNum = 0;
+                int unpaidNum = 0;
+                int paidNum = 0;
                 foreach (WaitReceivablesNum item in source)
                 {
-                    num += item.Num;
+                    totalNum += item.Num;
                     if (item.IsPayFor == 0)
                     {
-                        num2 += item.Num;
+                        unpaidNum += item.Num;
                     }
                     else
                     {
-                        num3 += item.Num;
+                        paidNum += item.Num;
                     }
                 }
-                msgShow = string.Concat(new object[] { "共有", num, "条信息，已付款<em>", num3, "</em>条，未付款<i>", num2, "</i>条" });
+                msgShow = string.Concat(new object[] { "共有", totalNum, "条信息，已付款<em>", paidNum, "</em>条，未付款<i>", unpaidNum, "</i>条" });
             }
             kind = Convert.ToInt32(cmdParms[3].Value);
             pageCount = Convert.ToInt32(cmdParms[5].Value);
@@ -506,8 +506,8 @@ namespace SELNONO.APP.Compoent
             multiDataTable = MultiDBHelperSQL<StatisticalModel>.GetMultiDataTable("Proc_HY_Statistical", city, cmdParms);
 
             kind = Convert.ToInt32(cmdParms[1].Value);
-            IList<StatisticalModel> list = new List<StatisticalModel>();
-            IList<StatisticalModel> list2 = new List<StatisticalModel>();
+            IList<StatisticalModel> ydStatList = new List<StatisticalModel>();
+            IList<StatisticalModel> ndStatList = new List<StatisticalModel>();
             ydencourageList = new List<EncourageListModel>();
             ndencourageList = new List<EncourageListModel>();
             dyList = new List<DyStatisticalModel>();
@@ -516,8 +516,8 @@ namespace SELNONO.APP.Compoent
             {
                 if (searchKind == 1)
                 {
-                    list = ModelConvertHelper<StatisticalModel>.ConvertToModelList(multiDataTable.Tables[0]);
-                    list2 = ModelConvertHelper<StatisticalModel>.ConvertToModelList(multiDataTable.Tables[1]);
+                    ydStatList = ModelConvertHelper<StatisticalModel>.ConvertToModelList(multiDataTable.Tables[0]);
+                    ndStatList = ModelConvertHelper<StatisticalModel>.ConvertToModelList(multiDataTable.Tables[1]);
                 }
                 else
                 {
@@ -530,46 +530,46 @@ namespace SELNONO.APP.Compoent
                 ydencourageList = ModelConvertHelper<EncourageListModel>.ConvertToModelList(multiDataTable.Tables[2]);
                 ndencourageList = ModelConvertHelper<EncourageListModel>.ConvertToModelList(multiDataTable.Tables.Count > 3 ? multiDataTable.Tables[3] : null);
             }
-            IList<StatisticalListModel> list3 = productData(list);
-            ndList = productData(list2);
-            return list3;
+            IList<StatisticalListModel> ydList = productData(ydStatList);
+            ndList = productData(ndStatList);
+            return ydList;
         }
 
         private static IList<StatisticalListModel> productData(IList<StatisticalModel> list)
         {
-            IList<StatisticalListModel> list2 = new List<StatisticalListModel>();
+            IList<StatisticalListModel> deptList = new List<StatisticalListModel>();
             if (list.Count > 0)
             {
                 StatisticalListModel item = new StatisticalListModel();
                 item.grlist = new List<StatisticalModel>();
                 item.dzlist = new List<StatisticalModel>();
                 string deptName = string.Empty;
-                foreach (StatisticalModel model2 in list)
+                foreach (StatisticalModel model in list)
                 {
-                    if (deptName != model2.DeptName)
+                    if (deptName != model.DeptName)
                     {
                         if (!string.IsNullOrEmpty(deptName))
                         {
-                            list2.Add(item);
+                            deptList.Add(item);
                             item = new StatisticalListModel();
                             item.grlist = new List<StatisticalModel>();
                             item.dzlist = new List<StatisticalModel>();
                         }
-                        deptName = model2.DeptName;
+                        deptName = model.DeptName;
                         item.DeptName = deptName;
                     }
-                    if ((model2.ApplyLevel == 1) || (model2.ApplyLevel == 4))
+                    if ((model.ApplyLevel == 1) || (model.ApplyLevel == 4))
                     {
-                        item.grlist.Add(model2);
+                        item.grlist.Add(model);
                     }
                     else
                     {
-                        item.dzlist.Add(model2);
+                        item.dzlist.Add(model);
                     }
                 }
-                list2.Add(item);
+                deptList.Add(item);
             }
-            return list2;
+            return deptList;
         }
 
         public static HYPowerModel getPKPower(int emplId, string city)
@@ -785,16 +785,16 @@ namespace SELNONO.APP.Compoent
             cmdParms[2].Direction = ParameterDirection.Output;
             multiDataTable = MultiDBHelperSQL<int>.GetMultiDataTable("proc_warn", city, cmdParms);
             int num = 0;
-            if (((multiDataTable.Tables.Count > 0) && (Convert.ToInt32(multiDataTable.Tables.Count) > 0)) && (Convert.ToInt32(multiDataTable.Tables[0].Rows.Count) > 0))
+            if ((multiDataTable.Tables.Count > 0) && (multiDataTable.Tables[0].Rows.Count > 0))
             {
                 num = Convert.ToInt32(multiDataTable.Tables[0].Rows[0][0]);
             }
-            bool flag2 = false;
+            bool isWarn = false;
             if (num == 1)
             {
-                flag2 = true;
+                isWarn = true;
             }
-            return flag2;
+            return isWarn;
         }
 
         public static bool isCanZhuanPan(int houseId, string city)
@@ -826,17 +826,17 @@ namespace SELNONO.APP.Compoent
 
         public static void WriteLog(string strMemo, string path = "/debug.txt")
         {
-            string path2 = HttpContext.Current.Server.MapPath(path);
+            string physicalPath = HttpContext.Current.Server.MapPath(path);
             StreamWriter writer = null;
             try
             {
-                if (!File.Exists(path2))
+                if (!File.Exists(physicalPath))
                 {
-                    writer = File.CreateText(path2);
+                    writer = File.CreateText(physicalPath);
                 }
                 else
                 {
-                    writer = File.AppendText(path2);
+                    writer = File.AppendText(physicalPath);
                 }
                 writer.WriteLine(strMemo);
             }

@@ -55,9 +55,7 @@ namespace SELNONO.APP.Compoent
                 new SqlParameter("@display",info.Calling_Display)
             };
 
-            int flag = MultiDBHelperSQL<int>.ExcuteSql(sql, city, sp);
-
-            return flag;
+            return MultiDBHelperSQL<int>.ExcuteSql(sql, city, sp);
 
         }
 
@@ -134,9 +132,7 @@ namespace SELNONO.APP.Compoent
                 new SqlParameter("@result","未接通")
             };
 
-            int flag = MultiDBHelperSQL<int>.ExcuteSql(sql, city, sp);
-
-            return flag;
+            return MultiDBHelperSQL<int>.ExcuteSql(sql, city, sp);
         }
 
         /// <summary>

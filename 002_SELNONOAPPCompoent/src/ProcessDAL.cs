@@ -94,7 +94,7 @@ namespace SELNONO.APP.Compoent
         /// <returns></returns> 
         public static List<string> GetList_CKZH(string workid, string ct)
         {
-            List<string> List = new List<string>();
+            List<string> ckzhList = new List<string>();
             System.Data.SqlClient.SqlParameter[] para = null;
             // Account names come back in OptionItem.Xh order, which is the order the caller
             // receives them in.
@@ -104,12 +104,11 @@ namespace SELNONO.APP.Compoent
             {
                 foreach (DataRow dr in dt.Rows)
                 {
-                    string Item = dr["Item"].ToString();
-                    List.Add(Item);
+                    ckzhList.Add(dr["Item"].ToString());
                 }
-                return List;
+                return ckzhList;
             }
-            return List;
+            return ckzhList;
         }
 
 
@@ -137,7 +136,7 @@ namespace SELNONO.APP.Compoent
             // Result sets are read by position: 0 approval records, 1 process path, 2 attachments,
             // 3 task detail, 4 receipt detail, 5 pk detail, 6 to 9 contract detail.
             DataSet ds = MultiDBHelperSQL<ProcessModel>.GetMultiDataTable("Proc_ProcessDetail", city, para);    //调用存储过程
-            ProcessDetailModel input = new ProcessDetailModel();
+            ProcessDetailModel detail = new ProcessDetailModel();
             // Every out list starts empty so callers never get null when the procedure returns
             // fewer tables or the task name does not match.
             skDetail = new List<SKDetail>();
@@ -158,13 +157,13 @@ namespace SELNONO.APP.Compoent
             {
                 if (ds.Tables[3].Rows.Count > 0)
                 {
-                    input = ModelConvertHelper<ProcessDetailModel>.ConvertToModel(ds.Tables[3].Rows[0]);
+                    detail = ModelConvertHelper<ProcessDetailModel>.ConvertToModel(ds.Tables[3].Rows[0]);
                     if (taskName == "合同")  //合同列表中金额需要加上定物
                     {
                         // For contracts the deposit dw is added into both prices, e.g. Price
                         // 100000 and dw 5000 give 105000.
-                        input.Price = (Convert.ToDecimal(input.Price) + Convert.ToDecimal(input.dw)).ToString("G0");
-                        input.CustoPrice = (Convert.ToDecimal(input.CustoPrice) + Convert.ToDecimal(input.dw)).ToString("G0");
+                        detail.Price = (Convert.ToDecimal(detail.Price) + Convert.ToDecimal(detail.dw)).ToString("G0");
+                        detail.CustoPrice = (Convert.ToDecimal(detail.CustoPrice) + Convert.ToDecimal(detail.dw)).ToString("G0");
                     }
                 }
             }
@@ -177,11 +176,11 @@ namespace SELNONO.APP.Compoent
                     // RowNum 1,1,2,3,3 yields [[a,b],[c],[d,e]]; the raw rows are then cleared.
                     if (taskName == "通用申请" && isNew) //新通用申请自动排版
                     {
-                        int j = 1;
+                        int rowNum = 1;
                         List<string> ls = new List<string>();
                         for (int i = 0; i < skDetail.Count; i++)
                         {
-                            if (skDetail[i].RowNum == j)
+                            if (skDetail[i].RowNum == rowNum)
                             {
                                 ls.Add(skDetail[i].Content);
                             }
@@ -189,7 +188,7 @@ namespace SELNONO.APP.Compoent
                             {
                                 // If the first row's RowNum is not 1, an empty line is added
                                 // first.
-                                j = skDetail[i].RowNum;
+                                rowNum = skDetail[i].RowNum;
                                 tyList.Add(ls);
                                 ls = new List<string>();
                                 ls.Add(skDetail[i].Content);
@@ -225,7 +224,7 @@ namespace SELNONO.APP.Compoent
             }
 
 
-            return input;
+            return detail;
         }
 
         /// <summary>

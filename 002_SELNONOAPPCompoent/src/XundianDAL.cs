@@ -46,10 +46,10 @@ namespace SELNONO.APP.Compoent
             SqlParameter[] prcPmt;
             if (begintime == "0")
             {
-                string timess = System.DateTime.Now.ToString("yyyy-MM-dd");
+                string today = System.DateTime.Now.ToString("yyyy-MM-dd");
 
-                begintime = timess + " 00:00:00";
-                endtime = timess + " 23:59:59";
+                begintime = today + " 00:00:00";
+                endtime = today + " 23:59:59";
             }
             else
             {
@@ -130,8 +130,7 @@ namespace SELNONO.APP.Compoent
                                             };
                 procParameters[procParameters.Length - 1].Direction = ParameterDirection.ReturnValue;
                 MultiDBHelperSQL<int>.ExcuteProcedureNonQuery("JjrapiGenJinPic", city, procParameters);
-                string returnValue = procParameters[procParameters.Length - 1].Value.ToString();
-                add.ReturnPicAddId = int.Parse(returnValue);
+                add.ReturnPicAddId = int.Parse(procParameters[procParameters.Length - 1].Value.ToString());
                 return add;
 
             }
@@ -233,8 +232,8 @@ namespace SELNONO.APP.Compoent
                                 };
                 procParameters[procParameters.Length - 1].Direction = ParameterDirection.Output;
                 MultiDBHelperSQL<int>.ExcuteProcedureQuery("HouseKey_Add", city, procParameters);
-                string mess = procParameters[procParameters.Length - 1].Value.ToString();
-                if (mess == "" || string.IsNullOrEmpty(mess))
+                string iBackValue = procParameters[procParameters.Length - 1].Value.ToString();
+                if (iBackValue == "" || string.IsNullOrEmpty(iBackValue))
                 {
                     iBack = 1;
                 }
@@ -393,33 +392,30 @@ namespace SELNONO.APP.Compoent
             SqlParameter[] procParameters = {
                                            new SqlParameter("@emplid",emplid)
                                        };
-            string SqlcommandText = "JjrApi_houseJg";
-            IList<HouseListModel> df;
-            df = MultiDBHelperSQL<HouseListModel>.ExcuteProcedureQuery(SqlcommandText, city, procParameters);
+            IList<HouseListModel> houses = MultiDBHelperSQL<HouseListModel>.ExcuteProcedureQuery("JjrApi_houseJg", city, procParameters);
             string ct = "";
-            City cc = new JavaScriptSerializer().Deserialize<City>(HttpUtility.UrlDecode(city));
-            if (cc.database.ToLower() == "cdremy")
+            City cityInfo = new JavaScriptSerializer().Deserialize<City>(HttpUtility.UrlDecode(city));
+            if (cityInfo.database.ToLower() == "cdremy")
             {
                 ct = "chengdu";
             }
-            else if (cc.database.ToLower() == "remy")
+            else if (cityInfo.database.ToLower() == "remy")
             {
                 ct = "cq";
             }
                          
-            List<HouseListModel> dflist = new List<HouseListModel>();
-            if (df != null && df.Count > 0)
+            if (houses != null && houses.Count > 0)
             {
-                foreach (var item in df)
+                foreach (var item in houses)
                 {
                     if (item.issk == 1)
                     {
-                        int mm = Convert.ToInt32(item.picmore[37].ToString());
-                        string fin = (mm > 1) ? "38_" + mm : "38";
-                        item.pic = string.Format("/img/{0}/HouseList/PIC/{1}/{2}.jpg", ct, item.HouseID, fin);
-                        if (cc.database.ToLower() == "cdremy")
+                        int pic38Count = Convert.ToInt32(item.picmore[37].ToString());
+                        string fileName = (pic38Count > 1) ? "38_" + pic38Count : "38";
+                        item.pic = string.Format("/img/{0}/HouseList/PIC/{1}/{2}.jpg", ct, item.HouseID, fileName);
+                        if (cityInfo.database.ToLower() == "cdremy")
                         {
-                            item.pic = string.Format("/cdimg/{0}/HouseList/PIC/{1}/{2}.jpg", ct, item.HouseID, fin);
+                            item.pic = string.Format("/cdimg/{0}/HouseList/PIC/{1}/{2}.jpg", ct, item.HouseID, fileName);
                         }
                         item.picimg = item.pic;
                     }
@@ -429,12 +425,10 @@ namespace SELNONO.APP.Compoent
                     {
                         item.huifang = 0;
                     }
-
-                    dflist.Add(item);
                 }
             }
 
-            return df;
+            return houses;
         }
 
         /// <summary>

@@ -59,17 +59,16 @@ namespace SELNONO.APP.Compoent
         {
             // Pages hold 20 rows and ROW_NUMBER starts at 1, so page 2 covers ranks 21 to 40. A
             // page of 0 or less gives a range that returns no rows.
-            int star = (nowpage - 1) * 20 + 1;
+            int start = (nowpage - 1) * 20 + 1;
             int end = nowpage * 20;
             // The page bounds are integers computed here and concatenated, while the keyword stays
             // a parameter. An empty keyword matches every row not excluded by the slash filter.
-            string sql = "select * from (select *,ROW_NUMBER() OVER (ORDER BY ContID desc) as rank from (select ContID,ContNo,OwnerName,CustoName,Addr from Protocol   with(nolock) where CustoName not like '%/%' and (CustoName like '%' + @like + '%' or ownername like '%' + @like + '%' or Addr like '%' + @like + '%')) as tt) as t where t.rank between " + star + " and " + end + "";
+            string sql = "select * from (select *,ROW_NUMBER() OVER (ORDER BY ContID desc) as rank from (select ContID,ContNo,OwnerName,CustoName,Addr from Protocol   with(nolock) where CustoName not like '%/%' and (CustoName like '%' + @like + '%' or ownername like '%' + @like + '%' or Addr like '%' + @like + '%')) as tt) as t where t.rank between " + start + " and " + end + "";
             SqlParameter[] parms = new SqlParameter[]
             {
                 new SqlParameter("@like", like ?? "")
             };
-            IList<ContractModel> list = MultiDBHelperSQL<ContractModel>.ExcuteQuery(sql, ct, parms);
-            return list;
+            return MultiDBHelperSQL<ContractModel>.ExcuteQuery(sql, ct, parms);
         }
 
         /// <summary>
@@ -176,8 +175,7 @@ namespace SELNONO.APP.Compoent
                 new SqlParameter("@begintime", begintime),
                 new SqlParameter("@endtime", endtime)
             };
-            IList<QzrzjlModel> list = MultiDBHelperSQL<QzrzjlModel>.ExcuteQuery(sql, ct, parms);
-            return list;
+            return MultiDBHelperSQL<QzrzjlModel>.ExcuteQuery(sql, ct, parms);
         }
         /// <summary>
         /// 删除证件日志

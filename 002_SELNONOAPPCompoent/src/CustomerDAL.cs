@@ -439,8 +439,8 @@ namespace SELNONO.APP.Compoent
             return type;
         }
         /// <summary>
-        /// Returns the number of owner slots (1, 2 or 3) held by emplID on this customer; above
-        /// zero means the employee owns it.
+        /// Returns how many rows of this customer name emplID in one of its owner slots (0 or 1);
+        /// above zero means the employee owns it.
         /// </summary>
         public static int PdGsr(int customerId, int emplID, string city)
         {
@@ -475,9 +475,7 @@ namespace SELNONO.APP.Compoent
             // For buyers ("求购") prices are divided by 10000, so a stored 1500000 is listed as 150;
             // renter prices are left as they are. At most 100 rows are returned.
             DataTable table = MultiDBHelperSQL<CustomerListModel>.GetTable("select top 100  CustomerType,CustomerID,HouseType,CustomerName,CustomerTel1,DistrictName,Housezx,fang,MinAcreage,MaxAcreage,LeastFloor,HighestFloor,DealType,CASE WHEN DealType = '求购' then LeastPrice/ 10000 ELSE LeastPrice END AS LeastPrice,CASE WHEN DealType = '求购' then HighestPrice/ 10000 ELSE HighestPrice END AS HighestPrice,CASE WHEN LastDate = '' THEN '' ELSE CONVERT(varchar(12) , CONVERT(DateTime, LastDate), 102) END as LastDates,EmplName1,EmplName2,EmplName3,OrderTime,CustomerTel2,CustomerTel3,CustomerTel4,CustomerTel5 from Customer with(nolock)  where  Hide = 0 "+ where, city, param);
-            IList<CustomerListModel> list = ModelConvertHelper<CustomerListModel>.ConvertToModelList(table);
-
-            return list;
+            return ModelConvertHelper<CustomerListModel>.ConvertToModelList(table);
         }
         /// <summary>
         /// 得到私客总数
@@ -499,9 +497,7 @@ namespace SELNONO.APP.Compoent
             new SqlParameter("@ctye",ctye),
             new SqlParameter("@emplid",emplID),          
             };
-            IList<CustomerListModel> list = MultiDBHelperSQL<CustomerListModel>.ExcuteProcedureQuery("CustomerFuzzyQuery", city, param);
-
-            return list;
+            return MultiDBHelperSQL<CustomerListModel>.ExcuteProcedureQuery("CustomerFuzzyQuery", city, param);
         }
         /// <summary>
         /// 客源来源

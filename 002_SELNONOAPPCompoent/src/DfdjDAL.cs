@@ -459,8 +459,7 @@ namespace SELNONO.APP.Compoent
             foreach (Dfdjcq_Modle mm in ll)
             {
                 // Each row gets its store-owner name through a separate query.
-                int Dzid = mm.DzID;
-                var emplst = MultiDBHelperSQL<Employeer_Model>.ExcuteQuery("Select * From [Employee] with (nolock) Where EmplID = " + Dzid, city);
+                var emplst = MultiDBHelperSQL<Employeer_Model>.ExcuteQuery("Select * From [Employee] with (nolock) Where EmplID = " + mm.DzID, city);
                 // Throws if no Employee row exists for DzID.
                 mm.DzName = emplst[0].EmplName;
             }
@@ -473,10 +472,9 @@ namespace SELNONO.APP.Compoent
             foreach (Dfdjcq_Modle m in dl)
             {
                 // Ldrq is passed as the end date exactly as stored.
-                string _eDate = m.Ldrq;
                 SqlParameter[] param_1 = {
                                   new SqlParameter("@SDate",sDate),
-                                  new SqlParameter("@eDate",_eDate),
+                                  new SqlParameter("@eDate",m.Ldrq),
                                new SqlParameter("@CategroyName",CategoryName),
                               new SqlParameter("@djlb",Djlb),
                               new SqlParameter("@djID",m.Djid),
@@ -484,10 +482,9 @@ namespace SELNONO.APP.Compoent
                                    };
 
                 MultiDBHelperSQL<int>.ExcuteProcedureNonQuery("proc_Dfdj_Makeyj_s", city, param_1);
-                string yj = param_1[5].Value.ToString();
 
                 // The output is at index 5 and overwrites the stored Yj.
-                m.Yj = yj;
+                m.Yj = param_1[5].Value.ToString();
 
                 // Appended, not merged. A row with both Ldrq and Rdrq set is appended twice, once
                 // from each loop.
@@ -522,8 +519,7 @@ namespace SELNONO.APP.Compoent
                                    };
 
                 MultiDBHelperSQL<int>.ExcuteProcedureNonQuery("proc_Dfdj_Makeyj_s", city, param_2);
-                string yj = param_2[5].Value.ToString();
-                m.Yj = yj;
+                m.Yj = param_2[5].Value.ToString();
 
                 ll.Add(m);
             }

@@ -307,7 +307,7 @@ select @focusId";
         /// <returns></returns>
         public static PushModel getFocusPower(int emplId, string city, string beginTime,string endTime)
         {
-            PushModel list = new PushModel();
+            PushModel model = new PushModel();
 
             string s = @"declare @addPower int = 0
 declare @pushPower int = 0
@@ -337,10 +337,10 @@ select @addPower as addPower,@pushPower as pushPower,@tjPower as tjPower";
             if (dt.Rows.Count > 0)
             {
                 // With no row the Power property is left unset.
-                list.Power = ModelConvertHelper<PushPowerModel>.ConvertToModel(dt.Rows[0]);
+                model.Power = ModelConvertHelper<PushPowerModel>.ConvertToModel(dt.Rows[0]);
             }
 
-            return list;
+            return model;
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace SELNONO.APP.Compoent
                 {
                     //转换信放的层级
                     string extra = SELNONO.APP.DBUtility.tool.serializerModel(new { reportId, nowsetp });
-                    result = HttpPost(string.Format("http://" + CommonTool.tool + "/rc/sendsysmsg?sendid={0}&receiveid={1}&sendmsg={2}&extra={3}", sendid, imid, System.Uri.EscapeDataString(content), System.Uri.EscapeDataString(extra)));
+                    result = HttpGet(string.Format("http://" + CommonTool.tool + "/rc/sendsysmsg?sendid={0}&receiveid={1}&sendmsg={2}&extra={3}", sendid, imid, System.Uri.EscapeDataString(content), System.Uri.EscapeDataString(extra)));
                 }
             }
             return result;
@@ -83,11 +83,11 @@ namespace SELNONO.APP.Compoent
         }
 
         /// <summary>
-        /// Post推送
+        /// Get推送
         /// </summary>
         /// <param name="url"></param>
         /// <returns></returns>
-        private static string HttpPost(string url)
+        private static string HttpGet(string url)
         {
             // Blocks on .Result, so the calling thread waits for the whole request; a non-success
             // status gives an empty string, but a network failure throws to the caller.

@@ -11,8 +11,8 @@ using System.Data.SqlClient;
 namespace SELNONO.APP.Compoent
 {
     /// <summary>
-    /// Data access for survey rounds, building lookups and mortgage cases; ct is the connection
-    /// string passed to each helper call.
+    /// Data access for survey rounds, building lookups and mortgage cases; ct is the URL-encoded
+    /// city that each helper call connects with.
     /// </summary>
     public static class MopanDAL
     {
@@ -160,8 +160,7 @@ namespace SELNONO.APP.Compoent
             // result counts rows from both statements.
             string sql = "update JApi_MP_Canyu set Kaishi = 1 where MP_Faqi_Id in (select Id from JApi_MP_Faqi where FaqiRenid = @EmplId and Id = @FaqiId)";
             sql += " update JApi_MP_Faqi set EndTime = convert(varchar(20),getdate(),120) where FaqiRenid = @EmplId and Id = @FaqiId";
-            SqlParameter parameter = new SqlParameter("@EmplId", eid);
-            int result = MultiDBHelperSQL<int>.ExcuteSql(sql, ct, new SqlParameter[] { parameter, new SqlParameter("@FaqiId", mpid) });
+            int result = MultiDBHelperSQL<int>.ExcuteSql(sql, ct, new SqlParameter[] { new SqlParameter("@EmplId", eid), new SqlParameter("@FaqiId", mpid) });
             //记录导购出示时间
             if (result > 0)
             {

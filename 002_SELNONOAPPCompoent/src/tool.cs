@@ -42,11 +42,11 @@ namespace SELNONO.APP.Compoent
             if (!File.Exists(filepath))
             {
 
-                string filepath1 = Path.GetDirectoryName(filepath);
-                if (!Directory.Exists(filepath1))
+                string directory = Path.GetDirectoryName(filepath);
+                if (!Directory.Exists(directory))
                 {
 
-                    Directory.CreateDirectory(filepath1);
+                    Directory.CreateDirectory(directory);
                     
                 }
              
@@ -109,9 +109,9 @@ namespace SELNONO.APP.Compoent
                 }             
                 using (var resp = (HttpWebResponse)req.GetResponse())               
                 {                    
-                    using (var stream = new StreamReader(resp.GetResponseStream(), System.Text.Encoding.UTF8))                    
+                    using (var reader = new StreamReader(resp.GetResponseStream(), System.Text.Encoding.UTF8))                    
                     {                        
-                        result = stream.ReadToEnd();               
+                        result = reader.ReadToEnd();               
                     }              
                 }          
             }            
@@ -196,15 +196,15 @@ namespace SELNONO.APP.Compoent
                 {
                     Directory.CreateDirectory(dir);
                 }
-                using (var st = new EncoderParameters(1))
+                using (var encoderParams = new EncoderParameters(1))
                 {
                     ImageCodecInfo info = GetEncoder(isPng ? ImageFormat.Png : ImageFormat.Jpeg);
                     using (EncoderParameter q = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 50L))
                     {
-                        st.Param[0] = q;
+                        encoderParams.Param[0] = q;
                         // The image is saved at quality 50. If no matching codec is found, info is
                         // null and Save fails, and that failure is thrown to the caller below.
-                        big.Save(Saveurl, info, st);
+                        big.Save(Saveurl, info, encoderParams);
                     }
                 }
 
@@ -220,7 +220,7 @@ namespace SELNONO.APP.Compoent
         }
 
         /// <summary>
-        /// Images the coder.
+        /// Finds the image codec for the given format, searching the decoder list.
         /// </summary>
         /// <param name="format">The format.</param>
         /// <returns></returns>

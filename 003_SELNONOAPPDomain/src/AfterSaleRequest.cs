@@ -91,6 +91,7 @@ namespace SELNONO.APP.Domain
     }
     /// <summary>
     /// 售后任务详情
+    /// Full detail of one after-sale record.
     /// </summary>
     public class AfterSaleDetail
     {
@@ -111,10 +112,6 @@ namespace SELNONO.APP.Domain
         /// </summary>
         public string ShjbrName { get; set; }
 
-        /// <summary>
-        /// Full detail of one after-sale record. It gathers the fields of every step, so the fields
-        /// a given submit model writes appear here under the same names.
-        /// </summary>
         public int ContID { get; set; }
         /// <summary>
         /// 合同编号
@@ -625,7 +622,7 @@ namespace SELNONO.APP.Domain
         public int ajzyId { get; set; }
 
         /// <summary>
-        /// Shjbrid, ajzyId and Qzzyid name the staff tied to the step. An unset int is sent as 0.
+        /// Shjbrid and ajzyId name the staff tied to the step. An unset int is sent as 0.
         /// </summary>
         public int Shjbrid { get; set; }
 

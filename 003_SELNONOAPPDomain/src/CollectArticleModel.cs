@@ -7,13 +7,13 @@ namespace SELNONO.APP.Domain
     /// </summary>
     public class CollectArticleModel
     {
-        /// <summary>
-        /// PubTime is text, so it is not parsed as a date here.
-        /// </summary>
         public String Category { get; set; }
         public String Title { get; set; }
         public String LeadWords { get; set; }
         public String Author { get; set; }
+        /// <summary>
+        /// PubTime is text, so it is not parsed as a date here.
+        /// </summary>
         public String PubTime { get; set; }
         public String Info { get; set; }
         public String KeyWords { get; set; }

@@ -99,8 +99,7 @@ namespace SELNONO.APP.Domain
         public string Creater { get; set; }
 
         /// <summary>
-        /// Unlike the other members, this has no summary, and it stands apart from ToTime, the task
-        /// time.
+        /// Stands apart from ToTime, the task time.
         /// </summary>
         public string CreateTime { get; set; }
         /// <summary>

@@ -13,7 +13,7 @@ namespace SELNONO.APP.Domain
     }
 
     /// <summary>
-    /// 部门分等级try
+    /// 部门分等级
     /// </summary>
     public class DepartmentLevelModel
     {

@@ -5,11 +5,11 @@ namespace SELNONO.APP.Domain
     /// </summary>
     public class DepartmentModel
     {
+        public int DeptID { get; set; }
+        public string DeptName { get; set; }
         /// <summary>
         /// Sonnum is an int, so a department with no children reports 0, not null.
         /// </summary>
-        public int DeptID { get; set; }
-        public string DeptName { get; set; }
         public int Sonnum { get; set; }
         public int ParentID { get; set; }
         public string DeptTree { get; set; }

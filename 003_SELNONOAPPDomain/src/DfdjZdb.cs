@@ -2,12 +2,10 @@ namespace SELNONO.APP.Domain
 {
     /// <summary>
     /// 店方登记组对表
+    /// ZqDeptID, DzID and DeptID are ints, so an unset link reads as 0 rather than null.
     /// </summary>
     public class DfdjZdb
     {
-        /// <summary>
-        /// ZqDeptID, DzID and DeptID are ints, so an unset link reads as 0 rather than null.
-        /// </summary>
         public int ZdID { get; set; }
 
         public int ZqDeptID { get; set; }

@@ -6,7 +6,7 @@ namespace SELNONO.APP.Domain
     public class Dfdjcq_Modle
     {
        /// <summary>
-       /// The three int IDs default to 0 when unset, and every date and status here stays as
+       /// The five int IDs default to 0 when unset, and every date and status here stays as
        /// unchecked text.
        /// </summary>
        public int PdID { get; set; }

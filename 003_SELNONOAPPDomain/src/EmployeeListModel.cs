@@ -2,12 +2,10 @@ namespace SELNONO.APP.Domain
 {
     /// <summary>
     /// 组内员工查询返回字段
+    /// Sex and Statu are free text, so no fixed set of values is enforced here.
     /// </summary>
     public class EmployeeListModel
     {
-        /// <summary>
-        /// Sex and Statu are free text, so no fixed set of values is enforced here.
-        /// </summary>
         public int EmplID { get; set; }
         public string EmplName { get; set; }
         public string Sex { get; set; }

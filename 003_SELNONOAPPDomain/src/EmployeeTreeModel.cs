@@ -5,11 +5,11 @@ namespace SELNONO.APP.Domain
     /// </summary>
     public class EmployeeTreeModel
     {
+        public int EmplID { get; set; }
+        public string EmplName { get; set; }
         /// <summary>
         /// Phone is a string, so leading zeros and separators survive as given.
         /// </summary>
-        public int EmplID { get; set; }
-        public string EmplName { get; set; }
         public string Phone { get; set; }
     }
 }

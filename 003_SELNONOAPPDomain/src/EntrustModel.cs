@@ -2,11 +2,11 @@ using System;
 
 namespace SELNONO.APP.Domain
 {
+    /// <summary>
+    /// SalePrice and HouseArea are strings, so they are not checked as numbers.
+    /// </summary>
     public class EntrustModel
     {
-        /// <summary>
-        /// SalePrice and HouseArea are strings, so they are not checked as numbers.
-        /// </summary>
         public int AutoID { get; set; }
         public String DealType { get; set; }
         public String BuildName { get; set; }

@@ -2,9 +2,6 @@ namespace SELNONO.APP.Domain
 {
     public class ExamModel
     {
-        /// <summary>
-        /// IsMulti is an int flag here, as in TopicTestModel.
-        /// </summary>
         public int ExamID { get; set; }
 
         public string ExamTitle { get; set; }
@@ -17,6 +14,9 @@ namespace SELNONO.APP.Domain
 
         public string BagTitle { get; set; }
 
+        /// <summary>
+        /// IsMulti is an int flag here, as in TopicTestModel.
+        /// </summary>
         public int IsMulti { get; set; }
 
         public string Analysis { get; set; }

@@ -15,7 +15,7 @@ namespace SELNONO.APP.Domain
         public string item { get; set; }
 
         /// <summary>
-        /// An int count with no summary. It defaults to 0.
+        /// Defaults to 0.
         /// </summary>
         public int con { get; set; }
         /// <summary>

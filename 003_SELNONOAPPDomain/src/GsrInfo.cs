@@ -119,7 +119,7 @@ namespace SELNONO.APP.Domain
 
 
         /// <summary>
-        /// Strings throughout, so area, price and floor values need parsing before comparison.
+        /// Area and price values are strings, so they need parsing before comparison.
         /// </summary>
         public string housetz { get; set; }
 

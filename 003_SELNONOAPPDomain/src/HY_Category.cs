@@ -5,13 +5,13 @@ namespace SELNONO.APP.Domain
     /// </summary>
     public class HY_Category
     {
-        /// <summary>
-        /// Kind is an int with no values defined here, so callers must agree on its meaning.
-        /// </summary>
         public int CategoryID { get; set; }
 
         public string CategoryName { get; set; }
 
+        /// <summary>
+        /// Kind is an int with no values defined here, so callers must agree on its meaning.
+        /// </summary>
         public int Kind { get; set; }
 
         public string CreateTime { get; set; }

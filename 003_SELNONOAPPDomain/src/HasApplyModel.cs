@@ -1,10 +1,10 @@
 namespace SELNONO.APP.Domain
 {
+    /// <summary>
+    /// ApplyNum, IsPayFor and IsActive read as 0 when unset.
+    /// </summary>
     public class HasApplyModel
     {
-        /// <summary>
-        /// ApplyNum, IsPayFor and IsActive read as 0 when unset.
-        /// </summary>
         public int EncourageID { get; set; }
 
         public int ApplyNum { get; set; }

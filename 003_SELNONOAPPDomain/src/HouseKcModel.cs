@@ -1,15 +1,15 @@
 namespace SELNONO.APP.Domain
 {
+    /// <summary>
+    /// cg, hx, zx and fg are int fields, each with a matching string pair whose name ends in h
+    /// and c.
+    /// </summary>
     public class HouseKcModel
     {
         /// <summary>
         /// 编辑参数
         /// </summary>
         public int HouseID { get; set; }
-        /// <summary>
-        /// cg, hx, zx and fg are int fields, each with a matching string pair whose name ends in h
-        /// and c.
-        /// </summary>
         public int HouseKcID { get; set; }
         public int cg { get; set; }
         public int hx { get; set; }

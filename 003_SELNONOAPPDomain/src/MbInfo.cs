@@ -2,15 +2,15 @@ namespace SELNONO.APP.Domain
 {
     public class MbInfo
     {
-        /// <summary>
-        /// ShareCount reads as 0 when unset.
-        /// </summary>
         public int MbID { get; set; }
 
         public string MbName { get; set; }
 
         public string PICName { get; set; }
 
+        /// <summary>
+        /// ShareCount reads as 0 when unset.
+        /// </summary>
         public int ShareCount { get; set; }
     }
 }

@@ -194,9 +194,6 @@ namespace SELNONO.APP.Domain
         public object Px { get; set; }
         public object Py { get; set; }
 
-        /// <summary>
-        /// Distinct from BuildID only by case, and C# treats them as two separate properties.
-        /// </summary>
         public object buildID { get; set; }
         #endregion
         #region 字符串

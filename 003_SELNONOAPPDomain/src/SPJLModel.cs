@@ -2,11 +2,11 @@ using System;
 
 namespace SELNONO.APP.Domain
 {
+    /// <summary>
+    /// WorkID and ApproveRecoID are ints and default to 0 when unset.
+    /// </summary>
     public class SPJLModel
     {
-        /// <summary>
-        /// WorkID and ApproveRecoID are ints and default to 0 when unset.
-        /// </summary>
         public String SPR { get; set; }
         public String SPJG { get; set; }
         public String SPSJ { get; set; }

@@ -6,8 +6,7 @@ namespace SELNONO.APP.Domain
     public class SkHelperNew
     {
         /// <summary>
-        /// Has the same num and empName fields as Helper, so a Helper can be filled from this
-        /// record.
+        /// Has the same num and empName fields as Helper.
         /// </summary>
         public int num { get; set; }
 

@@ -1,10 +1,10 @@
 namespace SELNONO.APP.Domain
 {
+    /// <summary>
+    /// The five EName fields pair by number with f1 to f5.
+    /// </summary>
     public class TeacherModel
     {
-        /// <summary>
-        /// The five EName fields pair by number with f1 to f5.
-        /// </summary>
         public int ID { get; set; }
 
         public string EName1 { get; set; }

@@ -1,10 +1,10 @@
 namespace SELNONO.APP.Domain
 {
+    /// <summary>
+    /// nextID and beforeId are ints, so an absent neighbour reads as 0.
+    /// </summary>
     public class TopicModel
     {
-        /// <summary>
-        /// nextID and beforeId are ints, so an absent neighbour reads as 0.
-        /// </summary>
         public int TopicID { get; set; }
 
         public string TopicTitle { get; set; }

@@ -10,11 +10,11 @@ namespace SELNONO.APP.Domain
 
         public string Analysis { get; set; }
 
+        public int TestID { get; set; }
+
         /// <summary>
         /// IsMulti is an int flag, not a bool.
         /// </summary>
-        public int TestID { get; set; }
-
         public int IsMulti { get; set; }
     }
 }

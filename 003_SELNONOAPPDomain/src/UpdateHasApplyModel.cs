@@ -3,7 +3,8 @@ namespace SELNONO.APP.Domain
     public class UpdateHasApplyModel
     {
         /// <summary>
-        /// Holds the same fields as ApplyShowDetail and HasApplyModel, plus the department.
+        /// Fields of ApplyShowDetail with HasApplyModel's ApplyNum, IsPayFor, IsActive and DeptName,
+        /// plus IsSq and DeptId.
         /// </summary>
         public int IsSq { get; set; }
 

@@ -29,11 +29,11 @@ namespace SELNONO.APP.Domain
         public String HouseType { get; set; }
     }
 
+    /// <summary>
+    /// EmplID and BuildID are ints, so unset links read as 0.
+    /// </summary>
     public class ZCCusBBList
     {
-        /// <summary>
-        /// EmplID and BuildID are ints, so unset links read as 0.
-        /// </summary>
         public String ProcessName { get; set; }
         public String EmplName { get; set; }
         public String Phone { get; set; }

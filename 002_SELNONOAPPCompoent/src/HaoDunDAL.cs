@@ -362,14 +362,14 @@ namespace SELNONO.APP.Compoent
                             new SqlParameter("@IsNew",1),
                             new SqlParameter("@CallTime",det.CallTime),
                             new SqlParameter("@CallId",info.callid),
-                            new SqlParameter("@Bell_Time",string.IsNullOrEmpty(info.waitCalleeduration) ? "" : info.waitCalleeduration),
+                            new SqlParameter("@Bell_Time",info.waitCalleeduration ?? ""),
                             new SqlParameter("@Talk_Time",talkTime),
                             new SqlParameter("@Who_Refused",releasedir),
                             new SqlParameter("@Talk_Result",(talkTime > 0) ? "正常接通" : talkRes),
                             new SqlParameter("@StartTime",info.starttime),
-                            new SqlParameter("@Extend1",string.IsNullOrEmpty(info.extend1) ? "" : info.extend1),
-                            new SqlParameter("@Extend2",string.IsNullOrEmpty(info.extend2) ? "" : info.extend2),
-                            new SqlParameter("@AudioPath",string.IsNullOrEmpty(info.audioPath) ? "" : info.audioPath),
+                            new SqlParameter("@Extend1",info.extend1 ?? ""),
+                            new SqlParameter("@Extend2",info.extend2 ?? ""),
+                            new SqlParameter("@AudioPath",info.audioPath ?? ""),
                             new SqlParameter("@CallType",calltype)
                         };
 
@@ -388,15 +388,15 @@ namespace SELNONO.APP.Compoent
 
                     SqlParameter[] sp = new SqlParameter[]
                     {
-                        new SqlParameter("@belltime",string.IsNullOrEmpty(info.waitCalleeduration) ? "" : info.waitCalleeduration),
+                        new SqlParameter("@belltime",info.waitCalleeduration ?? ""),
                         new SqlParameter("@talktime",(Convert.ToDateTime(info.releasetime) - Convert.ToDateTime(info.starttime)).TotalSeconds),
                         new SqlParameter("@refused",releasedir),
                         new SqlParameter("@result",talkRes),
                         new SqlParameter("@starttime",info.starttime),
                         new SqlParameter("@callid",callid),
-                        new SqlParameter("@extend1",string.IsNullOrEmpty(info.extend1) ? "" : info.extend1),
-                        new SqlParameter("@extend2",string.IsNullOrEmpty(info.extend2) ? "" : info.extend2),
-                        new SqlParameter("@audiopath",string.IsNullOrEmpty(info.audioPath) ? "" : info.audioPath),
+                        new SqlParameter("@extend1",info.extend1 ?? ""),
+                        new SqlParameter("@extend2",info.extend2 ?? ""),
+                        new SqlParameter("@audiopath",info.audioPath ?? ""),
                         new SqlParameter("@calltype",calltype)
                     };
 
